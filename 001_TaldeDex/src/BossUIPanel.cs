@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Exposes the boss health slider to other scripts.
+/// </summary>
+public class BossUIPanel : MonoBehaviour {
+    public Slider bossHealthBar;
+}

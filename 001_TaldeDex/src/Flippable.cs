@@ -1,0 +1,46 @@
+using UnityEngine;
+
+[RequireComponent(typeof(SpriteRenderer))]
+public class Flippable : MonoBehaviour {
+	public enum FlipDirection{
+		Left = -1,
+		Right = 1
+	}
+	private float currentDir;	
+	private SpriteRenderer[] _spriteRenderer;
+	private SpriteRenderer[] spriteRenderer{
+		get{
+			if(_spriteRenderer == null){
+				_spriteRenderer = GetComponentsInChildren<SpriteRenderer>(true);
+			}
+			return _spriteRenderer;
+		}		
+	}
+	
+	public bool overrideAnimation;
+	
+	public void SetDirection(float dir){
+		// Zero has no sign, so the current facing is kept.
+		if(dir == 0)return;
+		currentDir = Mathf.Sign(dir);
+		for(int i = 0; i < spriteRenderer.Length; i++){
+			spriteRenderer[i].flipX = currentDir == -1;
+            // Multiplying by -1 mirrors child offsets; calling this twice with -1 toggles them
+            // back to the original side.
+            spriteRenderer[i].transform.localPosition = new Vector3(spriteRenderer[i].transform.localPosition.x*currentDir, spriteRenderer[i].transform.localPosition.y, spriteRenderer[i].transform.localPosition.z);
+		}
+	}
+	
+	/// <summary>
+	/// Reapplies the facing after animation each frame so animated flips are overridden.
+	/// </summary>
+	void LateUpdate(){
+		if(overrideAnimation){
+			SetDirection(currentDir);
+		}
+	}
+	
+	public void SetDirection(FlipDirection flipDirection){
+		SetDirection( flipDirection == FlipDirection.Left ? -1f : 1f );
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to ScrollListSlot.
+/// </summary>
+public class LeaderboardsSlot : ScrollListSlot 
+{
+}

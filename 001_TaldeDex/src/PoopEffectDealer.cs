@@ -1,0 +1,20 @@
+using UnityEngine;
+using TaldeDex;
+
+public class PoopEffectDealer : EffectDealer {
+	[GameDesignParam("Enemies", "")]
+	[SerializeField]
+	int poopAmount = 5;
+
+	protected override bool DealEffect(GameObject go) {
+		bool res = false;
+		// Each enabled receiver gets the full poopAmount, five by default.
+		foreach (IPoopReceiver ihungerReceiver in go.GetComponents<IPoopReceiver>()) {
+			if (!ihungerReceiver.IsEnabled())
+				continue;
+			ihungerReceiver.ReceivePoop(poopAmount);
+			res = true;
+		}
+		return res;
+	}
+}

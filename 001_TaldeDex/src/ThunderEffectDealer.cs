@@ -1,0 +1,20 @@
+using UnityEngine;
+using TaldeDex;
+
+public class ThunderEffectDealer : EffectDealer {
+	[GameDesignParam("Game", "")]
+	[SerializeField]
+	float staticDuration;
+
+	protected override bool DealEffect(GameObject go) {
+		bool res = false;
+		// Each enabled receiver is stunned for staticDuration.
+		foreach (IThunderReceiver _receiver in go.GetComponents<IThunderReceiver>()) {
+			if (!_receiver.IsEnabled())
+				continue;
+			_receiver.Static(staticDuration);
+			res = true;
+		}
+		return res;
+	}
+}
