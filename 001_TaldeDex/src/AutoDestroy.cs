@@ -12,11 +12,10 @@ public class AutoDestroy : MonoBehaviour, IPoolable
 	}
 	
     /// <summary>
-    /// Captures the delay so PoolOnDestroy can restore it after Update counted it down.
+    /// The delay was captured in Start, before Update counted it down; PoolOnDestroy restores it.
     /// </summary>
     public void PoolStart(bool firstTime)
     {
-        originalTime = time;
     }
 
     public void PoolAwake(bool firstTime)

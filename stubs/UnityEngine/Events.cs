@@ -1,0 +1,48 @@
+// Stand-in for the Unity engine: UnityEvent and UnityAction (not Unity's code).
+// Persistent listeners (those a scene sets up; the host adds them with AddPersistentListener) are
+// copied by Instantiate and run first; listeners added with AddListener are not copied, as in Unity.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    [Serializable]
+    public class UnityEvent
+    {
+        List<UnityAction> persistent = new List<UnityAction>();
+        [NonSerialized] List<UnityAction> runtime = new List<UnityAction>();
+
+        public void AddListener(UnityAction call) { runtime.Add(call); }
+        public void RemoveListener(UnityAction call) { runtime.Remove(call); }
+        public void RemoveAllListeners() { runtime.Clear(); }
+        // Host helper (not Unity API): a listener as set up in the inspector.
+        public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
+
+        public void Invoke()
+        {
+            foreach (var call in persistent.ToArray()) call();
+            foreach (var call in runtime.ToArray()) call();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0>
+    {
+        List<UnityAction<T0>> persistent = new List<UnityAction<T0>>();
+        [NonSerialized] List<UnityAction<T0>> runtime = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) { runtime.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { runtime.Remove(call); }
+        public void RemoveAllListeners() { runtime.Clear(); }
+        public void AddPersistentListener(UnityAction<T0> call) { persistent.Add(call); }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in persistent.ToArray()) call(arg0);
+            foreach (var call in runtime.ToArray()) call(arg0);
+        }
+    }
+}

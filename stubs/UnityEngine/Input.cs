@@ -1,0 +1,48 @@
+// Stand-in for the Unity engine: Input (not Unity's code). The host feeds the mouse and keys.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        static readonly bool[] held = new bool[3], wasHeld = new bool[3], heldNext = new bool[3];
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysNext = new HashSet<KeyCode>();
+
+        public static Vector3 mousePosition { get; internal set; }
+        public static int touchCount { get { return 0; } }
+
+        public static bool GetMouseButton(int button) { return held[button]; }
+        public static bool GetMouseButtonDown(int button) { return held[button] && !wasHeld[button]; }
+        public static bool GetMouseButtonUp(int button) { return !held[button] && wasHeld[button]; }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2) return GetMouseButtonDown(key - KeyCode.Mouse0);
+            return keysDown.Contains(key);
+        }
+        public static bool GetKey(KeyCode key)
+        {
+            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2) return GetMouseButton(key - KeyCode.Mouse0);
+            return keysDown.Contains(key);
+        }
+
+        internal static void SetButton(int button, bool down) { heldNext[button] = down; }
+        internal static void PressKey(KeyCode key) { keysNext.Add(key); }
+
+        internal static void BeginFrame()
+        {
+            for (int i = 0; i < held.Length; i++) { wasHeld[i] = held[i]; held[i] = heldNext[i]; }
+            keysDown.Clear();
+            keysDown.UnionWith(keysNext);
+            keysNext.Clear();
+        }
+
+        internal static void Reset()
+        {
+            for (int i = 0; i < held.Length; i++) held[i] = wasHeld[i] = heldNext[i] = false;
+            keysDown.Clear();
+            keysNext.Clear();
+            mousePosition = Vector3.zero;
+        }
+    }
+}

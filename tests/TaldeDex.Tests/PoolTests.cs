@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class PoolTests : SceneTest
+{
+    class Recorder : MonoBehaviour, IPoolable
+    {
+        public readonly List<string> calls = new List<string>();
+        public void PoolAwake(bool firstTime) { calls.Add("awake " + firstTime); }
+        public void PoolStart(bool firstTime) { calls.Add("start " + firstTime); }
+        public void PoolOnDestroy() { calls.Add("destroy"); }
+    }
+
+    [Fact]
+    public void InstantiateDestroyAndReuse()
+    {
+        var prefab = Make("bird", typeof(Recorder));
+
+        var go = Pool.Instantiate(prefab);
+        Step();
+        var recorder = go.GetComponent<Recorder>();
+        Assert.Equal(new[] { "awake True", "start True" }, recorder.calls);
+        Assert.True(go.activeSelf);
+
+        Pool.Destroy(go);
+        Assert.False(go.activeSelf);
+        Assert.Equal("destroy", recorder.calls[2]);
+
+        var again = Pool.Instantiate(prefab);
+        Step();
+        Assert.Same(go, again);
+        Assert.Equal(new[] { "awake False", "start False" }, recorder.calls.GetRange(3, 2));
+        Assert.NotSame(go, Pool.Instantiate(prefab));
+    }
+
+    [Fact]
+    public void AutoDestroyReturnsAfterItsTimeAndGetsItBackOnReuse()
+    {
+        var prefab = Make("label");
+        Add<AutoDestroy>(prefab, ("time", 0.5f));
+
+        var go = Pool.Instantiate(prefab);
+        RunFor(0.45f);
+        Assert.True(go.activeSelf);
+        RunFor(0.1f);
+        Assert.False(go.activeSelf);
+        Assert.Equal(0.5f, go.GetComponent<AutoDestroy>().time);
+
+        Assert.Same(go, Pool.Instantiate(prefab));
+        RunFor(0.45f);
+        Assert.True(go.activeSelf);
+    }
+
+    [Fact]
+    public void DelayedDeathReturnsTheObjectAndRemovesItself()
+    {
+        var go = Pool.Instantiate(Make("enemy"));
+        var death = go.AddComponent<DelayedDeath>();
+        death.delay = 0.3f;
+        RunFor(0.25f);
+        Assert.True(go.activeSelf);
+        RunFor(0.1f);
+        Assert.False(go.activeSelf);
+        Assert.Null(go.GetComponent<DelayedDeath>());
+    }
+
+    [Fact]
+    public void UITextDestroyCountsUnscaledTime()
+    {
+        var prefab = Make("text");
+        Add<UITextDestroy>(prefab, ("time", 1f));
+        Time.timeScale = 0f;
+
+        var go = Pool.Instantiate(prefab);
+        RunFor(0.9f);
+        Assert.True(go.activeSelf);
+        RunFor(0.2f);
+        Assert.False(go.activeSelf);
+
+        Assert.Same(go, Pool.Instantiate(prefab));
+        RunFor(0.5f);
+        Assert.True(go.activeSelf);
+    }
+}
