@@ -12,24 +12,26 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest : IDisposable
 {
-    /// <summary>Game classes whose static events and collections are cleared between tests.</summary>
-    static readonly Type[] statics = { typeof(Pool) };
-
     protected SceneTest() { Reset(); }
 
     public void Dispose() { Reset(); }
 
+    /// <summary>
+    /// Empties the scene (singletons clear themselves in OnDestroy), then clears every static event
+    /// of the game's classes and the pool, as a new play session starts with.
+    /// </summary>
     static void Reset()
     {
         EngineHost.Reset();
         EngineHost.PrintLogs = false;
-        foreach (var type in statics)
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
-                else if (f.GetValue(null) is IDictionary d) d.Clear();
-                else if (f.GetValue(null) is IList l) l.Clear();
-            }
+        foreach (var type in typeof(Pool).Assembly.GetTypes())
+        {
+            if (type.ContainsGenericParameters) continue;
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly && !f.IsLiteral) f.SetValue(null, null);
+        }
+        foreach (var f in typeof(Pool).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            if (f.GetValue(null) is IDictionary d) d.Clear();
     }
 
     /// <summary>An inactive object with these components, as a scene file holds it before it loads.</summary>
