@@ -18,6 +18,9 @@ namespace PlayFab
 		static readonly HashSet<string> knownCustomIds = new HashSet<string>();
 		static bool loggedIn;
 
+		/// <summary>The host's part, not PlayFab API: how far the server's clock is ahead of this machine's (zero after Reset).</summary>
+		public static TimeSpan ServerClockOffset;
+
 		/// <summary>
 		/// Signs in with a custom id. A null request or a null or empty CustomId fails with
 		/// InvalidParams and leaves the sign-in state as it was. Otherwise it succeeds: PlayFabId is
@@ -52,7 +55,7 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// Answers the machine's current UTC time, or NotAuthenticated when no login has succeeded
+		/// Answers the machine's current UTC time (plus ServerClockOffset), or NotAuthenticated when no login has succeeded
 		/// since the last Reset.
 		/// </summary>
 		public static void GetTime(GetTimeRequest request, Action<GetTimeResult> resultCallback,
@@ -68,7 +71,7 @@ namespace PlayFab
 				});
 				return;
 			}
-			resultCallback?.Invoke(new GetTimeResult { Time = DateTime.UtcNow });
+			resultCallback?.Invoke(new GetTimeResult { Time = DateTime.UtcNow + ServerClockOffset });
 		}
 
 		/// <summary>True once a login has succeeded (since the last Reset).</summary>
@@ -90,6 +93,7 @@ namespace PlayFab
 				loggedIn = false;
 				knownCustomIds.Clear();
 			}
+			ServerClockOffset = TimeSpan.Zero;
 			PlayFabSettings.TitleId = null;
 			PlayFabSettings.DeviceUniqueIdentifier = PlayFabSettings.MachineIdentifier();
 		}

@@ -1,0 +1,11 @@
+namespace TaldeDex.Internal
+{
+    public interface IAdColony
+    {
+        void Init();
+        bool ShowVideoAd(string placement);
+        bool ShowV4VCAd(string placement);
+        bool IsVideoAdRead(string placement);
+        bool IsV4VCAdReady(string placement);
+    }
+}

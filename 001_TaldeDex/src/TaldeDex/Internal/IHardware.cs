@@ -1,0 +1,8 @@
+namespace TaldeDex.Internal
+{
+    public interface IHardware
+    {
+        string GetMemoryInfo();
+        void EnableExitSystemDialog(bool enable);
+    }
+}
