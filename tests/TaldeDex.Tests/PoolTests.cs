@@ -82,4 +82,43 @@ public class PoolTests : SceneTest
         RunFor(0.5f);
         Assert.True(go.activeSelf);
     }
+
+    [Fact]
+    public void AnimationEventsRunCustomEventsFlipAndReturnObjectsToThePool()
+    {
+        var notification = Pool.Instantiate(Make("notification", typeof(BuildingNotification)));
+        Step();
+        notification.GetComponent<BuildingNotification>().AnimationReady();
+        Assert.False(notification.activeSelf);
+
+        var prefab = Make("effect");
+        var middle = Make("middle");
+        middle.transform.SetParent(prefab.transform, false);
+        var art = Make("art");
+        art.transform.SetParent(middle.transform, false);
+        var events = new[] { new UnityEngine.Events.UnityEvent(), new UnityEngine.Events.UnityEvent() };
+        int fired = 0;
+        events[1].AddPersistentListener(() => fired++);
+        Add<AnimationEvents>(art, ("customEvents", events));
+        middle.SetActive(true); art.SetActive(true);
+        var go = Pool.Instantiate(prefab);
+        Step();
+        var anim = go.GetComponentInChildren<AnimationEvents>();
+
+        anim.RunCustomEvent(1);
+        Assert.Equal(1, fired);
+        anim.SetFlipDirection(-1);
+        Assert.Equal(new Vector3(-1, 1, 1), anim.transform.localScale);
+        anim.DestroyParentGameObject(2);
+        Assert.False(go.activeSelf);
+        Assert.True(anim.gameObject.activeSelf);
+
+        Assert.Same(go, Pool.Instantiate(prefab));
+        Step();
+        var child = anim.gameObject;
+        anim.DestroyGameObject();
+        Step();
+        Assert.True(child == null);
+        Assert.True(go.activeSelf);
+    }
 }

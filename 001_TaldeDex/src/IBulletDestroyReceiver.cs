@@ -1,0 +1,5 @@
+public interface IBulletDestroyReceiver
+{
+    bool IsEnabled();
+    void DestroyBullet(bool quiet);
+}

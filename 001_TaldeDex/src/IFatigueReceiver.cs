@@ -1,0 +1,5 @@
+public interface IFatigueReceiver
+{
+    bool IsEnabled();
+    void TakeFatigue(float amount);
+}

@@ -1,0 +1,5 @@
+public interface IPoopReceiver
+{
+    bool IsEnabled();
+    void ReceivePoop(int amount);
+}
