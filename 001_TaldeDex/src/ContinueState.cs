@@ -1,0 +1,2 @@
+/// <summary>The phase offering to continue after a defeat.</summary>
+public class ContinueState : GameState {}

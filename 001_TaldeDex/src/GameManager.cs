@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using TaldeDex;
+using UnityEngine;
+
+/// <summary>
+/// Holds the current game state, the scene's tower and avatar slots, and the objects play waits
+/// for. The game starts in IntroState; the play button starts the defence.
+/// </summary>
+public class GameManager : Singleton<GameManager>
+{
+    public GameState gameState = new IntroState();
+
+    public Tower tower;
+    public AvatarSlot[] avatarSlots = new AvatarSlot[0];
+
+    /// <summary>The Waitables alive in play, which register and remove themselves.</summary>
+    public List<MonoBehaviour> waitables = new List<MonoBehaviour>();
+
+    [SerializeField]
+    int difficultyLevel = 1;
+    public int DifficultyLevel { get { return difficultyLevel; } }
+
+    protected override void Awake()
+    {
+        base.Awake();
+        GameEventDispatcher.OnPlayGameButton += ChangeState<DefendState>;
+    }
+
+    protected override void OnDestroy()
+    {
+        GameEventDispatcher.OnPlayGameButton -= ChangeState<DefendState>;
+        base.OnDestroy();
+    }
+
+    /// <summary>
+    /// Announces the new state (OnPreStateChanged), leaves the old one, enters the new one, then
+    /// raises OnStateChanged(previous, new).
+    /// </summary>
+    public void ChangeState<T>() where T : GameState, new()
+    {
+        GameState prevState = gameState;
+        T currState = new T();
+        Log.d("GameManager: {0} -> {1}", prevState.GetType().Name, typeof(T).Name);
+        GameEventDispatcher.PreStateChanged(currState);
+        prevState.Exit();
+        gameState = currState;
+        currState.Enter();
+        GameEventDispatcher.StateChanged(prevState, currState);
+    }
+
+    /// <summary>The number of slots that hold an avatar, captured or not.</summary>
+    public int GetAvatarAmount()
+    {
+        int amount = 0;
+        foreach (AvatarSlot slot in avatarSlots)
+        {
+            if (!slot.IsFree())
+                amount++;
+        }
+        return amount;
+    }
+}
