@@ -24,6 +24,7 @@ public static class GameEventDispatcher
     public static event Action OnGameUnpaused;
     public static event Action OnPlayGameButton;
     public static event Action<bool> OnOpenStoreScreen;
+    public static event Action<Vase> OnVaseOpened;
 
     public static void PreStateChanged(GameState currState) { if (OnPreStateChanged != null) OnPreStateChanged(currState); }
     public static void StateChanged(GameState prevState, GameState currState) { if (OnStateChanged != null) OnStateChanged(prevState, currState); }
@@ -34,4 +35,5 @@ public static class GameEventDispatcher
     public static void TowerHeightChanged(Tower tower) { if (OnTowerHeightChanged != null) OnTowerHeightChanged(tower); }
     public static void PlayGameButton() { if (OnPlayGameButton != null) OnPlayGameButton(); }
     public static void OpenStoreScreen(bool open) { if (OnOpenStoreScreen != null) OnOpenStoreScreen(open); }
+    public static void VaseOpened(Vase vase) { if (OnVaseOpened != null) OnVaseOpened(vase); }
 }

@@ -13,6 +13,8 @@ public class GameManager : Singleton<GameManager>
     public Tower tower;
     public BuildReferences buildReferences;
     public DefendReferences defendReferences;
+    public VaseDropReferences vaseDropReferences;
+    public GenieReferences genieReferences;
     public AvatarSlot[] avatarSlots = new AvatarSlot[0];
 
     /// <summary>The Waitables alive in play, which register and remove themselves.</summary>

@@ -1,0 +1,4 @@
+/// <summary>A vase bought with coins.</summary>
+public class CoinsVase : Vase
+{
+}
