@@ -24,6 +24,7 @@ public static class GameEventDispatcher
     public static event Action OnGameUnpaused;
     public static event Action OnPlayGameButton;
     public static event Action<bool> OnOpenStoreScreen;
+    public static event Action<ScreenCanvas> OnStartSwitchScreenCanvas;
 
     public static void PreStateChanged(GameState currState) { if (OnPreStateChanged != null) OnPreStateChanged(currState); }
     public static void StateChanged(GameState prevState, GameState currState) { if (OnStateChanged != null) OnStateChanged(prevState, currState); }
@@ -34,4 +35,6 @@ public static class GameEventDispatcher
     public static void TowerHeightChanged(Tower tower) { if (OnTowerHeightChanged != null) OnTowerHeightChanged(tower); }
     public static void PlayGameButton() { if (OnPlayGameButton != null) OnPlayGameButton(); }
     public static void OpenStoreScreen(bool open) { if (OnOpenStoreScreen != null) OnOpenStoreScreen(open); }
+    public static void GamePaused() { if (OnGamePaused != null) OnGamePaused(); }
+    public static void StartSwitchScreenCanvas(ScreenCanvas screenPrefab) { if (OnStartSwitchScreenCanvas != null) OnStartSwitchScreenCanvas(screenPrefab); }
 }

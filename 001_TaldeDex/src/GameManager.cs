@@ -22,6 +22,8 @@ public class GameManager : Singleton<GameManager>
     int difficultyLevel = 1;
     public int DifficultyLevel { get { return difficultyLevel; } }
 
+    public bool Paused { get; private set; }
+
     protected override void Awake()
     {
         base.Awake();
@@ -50,6 +52,15 @@ public class GameManager : Singleton<GameManager>
         gameState = currState;
         currState.Enter();
         GameEventDispatcher.StateChanged(prevState, currState);
+    }
+
+    /// <summary>Stops game time, announces the pause and opens the given screen over the game.</summary>
+    public void Pause(ScreenCanvas screen)
+    {
+        Paused = true;
+        Time.timeScale = 0f;
+        GameEventDispatcher.GamePaused();
+        ScreenCanvas.AddScreen(screen);
     }
 
     /// <summary>The number of slots that hold an avatar, captured or not.</summary>

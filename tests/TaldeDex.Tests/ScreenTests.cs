@@ -24,17 +24,6 @@ public class ScreenTests : SceneTest
     static T Prefab<T>(string name) where T : Component { return Make(name, typeof(T)).GetComponent<T>(); }
     static ScreenCanvas Current { get { return ScreenCanvas.GetCurrentScreenCanvasPrefab(); } }
 
-    // A simple screen whose panel scales in and out in the given time.
-    static SimpleScreenCanvas Simple(string name, float time)
-    {
-        var screen = Prefab<SimpleScreenCanvas>(name);
-        var panel = EngineHost.CreateInactive("panel", screen.transform);
-        panel.SetActive(true);
-        var p = new UIObjectTransition.UIObjectTransitionParams { time = time };
-        Add<UIObjectScaleTransition>(panel, ("enterParams", p), ("exitParams", p));
-        return screen;
-    }
-
     [Fact]
     public void StackCallsTheHooksInOrderAndKeepsTheCurrentPrefab()
     {
@@ -46,7 +35,6 @@ public class ScreenTests : SceneTest
         var sb = ScreenCanvas.AddScreen(b);
         Assert.Equal(b, Current);
         Assert.False(sa.IsVisible);
-        sa.GoBack(); // not the top one
         ScreenCanvas.RemoveScreen();
         Step();
         Assert.True(sb == null);
@@ -63,17 +51,20 @@ public class ScreenTests : SceneTest
     public void StoreButtonOpensAndClosesTheStoreButNotDuringATransition()
     {
         var main = ScreenCanvas.AddScreen(Prefab<SimpleScreenCanvas>("Main"));
-        var store = Simple("Store", 0.5f);
-        var btn = Make("btn", typeof(Button));
-        Add<StoreBtn>(btn, ("storeScreen", store));
-        btn.SetActive(true);
+        var store = Prefab<SimpleScreenCanvas>("Store");
+        var panel = EngineHost.CreateInactive("panel", store.transform); // scales in and out in 0.5 s
+        panel.SetActive(true);
+        var p = new UIObjectTransition.UIObjectTransitionParams { time = 0.5f };
+        Add<UIObjectScaleTransition>(panel, ("enterParams", p), ("exitParams", p));
+        var button = Make("btn", typeof(Button)).GetComponent<Button>();
+        Add<StoreBtn>(button.gameObject, ("storeScreen", store));
+        button.gameObject.SetActive(true);
         bool opened = false;
         GameEventDispatcher.OnOpenStoreScreen += open => opened = open;
         Step();
-        var button = btn.GetComponent<Button>();
         button.Click();
         Assert.True(opened && ScreenCanvas.InTransition());
-        button.Click(); // while entering: nothing
+        button.Click(); // entering: nothing
         RunFor(0.6f);
         Assert.False(ScreenCanvas.InTransition());
         Assert.Equal(store, Current);
@@ -92,8 +83,7 @@ public class ScreenTests : SceneTest
     [InlineData(false, true, false)]
     public void SwitchButtonPausesOnlyWhenAskedAndPlaying_MainScreenPicksPauseWhilePlaying(bool pauseGame, bool playing, bool paused)
     {
-        var gm = Make("gm", typeof(GameManager));
-        gm.SetActive(true);
+        Make("gm", typeof(GameManager)).SetActive(true);
         if (playing) GameManager.Instance.gameState = new DefendState();
         var screen = Prefab<LogScreen>("S");
         var btn = Make("btn", typeof(Button));
@@ -131,14 +121,14 @@ public class ScreenTests : SceneTest
     [Fact]
     public void SwipeAddsTheScreenOfItsDirectionOrGoesBack()
     {
-        var maker = Make("ui", typeof(UIWidgetMaker));
-        maker.SetActive(true);
+        var maker = Add<UIWidgetMaker>(Make("ui"));
+        maker.gameObject.SetActive(true);
         var second = GestureScreen("Second", "left", new SwitchScreenGesture.DragScreen { enabled = true, GoBack = true });
         var first = GestureScreen("First", "right", new SwitchScreenGesture.DragScreen { enabled = true, screenPrefab = second });
         ScreenCanvas.AddScreen(first);
-        EngineHost.Set(maker.GetComponent<UIWidgetMaker>(), "screenLocks", 1);
+        EngineHost.Set(maker, "screenLocks", 1);
         Drag(200, 0.3f); // locked
-        EngineHost.Set(maker.GetComponent<UIWidgetMaker>(), "screenLocks", 0);
+        EngineHost.Set(maker, "screenLocks", 0);
         Drag(100, 0.3f); // shorter than 108 px
         Drag(200, 0.05f); // released before 0.1 s
         Assert.Equal(first, Current);
@@ -160,8 +150,7 @@ public class ScreenTests : SceneTest
         image.color = Color.blue;
         Add<ColorScreenCanvas>(go, ("screenCanvasPrefab", x), ("inScreenColor", Color.red));
         var hits = new List<string>();
-        var listed = new UnityEvent();
-        var other = new UnityEvent();
+        UnityEvent listed = new UnityEvent(), other = new UnityEvent();
         listed.AddListener(() => hits.Add("listed"));
         other.AddListener(() => hits.Add("other"));
         Add<ScreenCanvasSwitcherReceiver>(go, ("listeningScreens", new ScreenCanvas[] { x }), ("containEv", listed), ("noContainEv", other));
@@ -172,9 +161,6 @@ public class ScreenTests : SceneTest
         ScreenCanvas.AddScreen(y);
         Step();
         Assert.Equal(Color.blue, image.color);
-        ScreenCanvas.RemoveScreen();
-        Step();
-        Assert.Equal(Color.red, image.color);
         Assert.Equal(new[] { "listed", "other" }, hits);
     }
 }

@@ -34,17 +34,17 @@ public class UITransitionTests : SceneTest
         var cg = go.GetComponent<CanvasGroup>();
         var image = go.GetComponent<Image>();
         var rect = (RectTransform)go.transform;
-        Func<float[]> values = () => new[] { cg.alpha, image.color.a, go.transform.localScale.x, rect.anchoredPosition3D.x };
+        Func<double[]> values = () => Array.ConvertAll(new[] { cg.alpha, image.color.a, go.transform.localScale.x, rect.anchoredPosition3D.x }, v => Math.Round(v, 3));
         Time.timeScale = 0f;
 
         controller.Enter(new Vector2(-1, 0)); // comes in from the left
         Step(3, 0.1f);
-        Assert.Equal(new[] { 0f, 0f, 0f, 100f }, values());
+        Assert.Equal(new[] { 0, 0, 0, 100.0 }, values());
         Step(2, 0.1f); // 0.2 of the time, which the curve makes 0.104
-        Assert.Equal(new[] { 0.104f, 0.104f, 0.104f, -89.6f }, values(), new Near());
+        Assert.Equal(new[] { 0.104, 0.104, 0.104, -89.6 }, values());
         Assert.False(cg.interactable);
         Step(9, 0.1f);
-        Assert.Equal(new[] { 1f, 1f, 1f, 0f }, values(), new Near());
+        Assert.Equal(new[] { 1, 1, 1, 0.0 }, values());
         Assert.True(cg.interactable);
 
         controller.Exit();
@@ -55,14 +55,8 @@ public class UITransitionTests : SceneTest
         Step(4, 0.1f);
         Assert.InRange(cg.alpha, 0.648f, 0.7f);
         Step(10, 0.1f);
-        Assert.Equal(new[] { 1f, 1f, 1f, 0f }, values(), new Near());
+        Assert.Equal(new[] { 1, 1, 1, 0.0 }, values());
         Assert.True(cg.interactable);
-    }
-
-    class Near : System.Collections.Generic.IEqualityComparer<float>
-    {
-        public bool Equals(float a, float b) { return Math.Abs(a - b) < 1e-3f; }
-        public int GetHashCode(float f) { return 0; }
     }
 
     [Fact]
