@@ -1,5 +1,7 @@
-using System.Linq;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using Xunit;
 
 public class GenieTests : SceneTest
@@ -86,5 +88,50 @@ public class GenieTests : SceneTest
         Assert.Equal((Color.red, Color.cyan), (sky.color, ground.color));
         controller.RestoreColor();
         Assert.Equal((Color.red, Color.yellow), (sky.color, ground.color));
+    }
+    [Theory]
+    [InlineData(typeof(IntroState), "enter")]
+    [InlineData(typeof(ContinueState), "continue")]
+    [InlineData(typeof(GameOverState), "game over")]
+    public void GenieMoverSlidesByTheStateAtStartAndOnTheGenieEvents(System.Type state, string first)
+    {
+        var manager = GameCoreScene.Manager();
+        manager.gameState = (GameState)System.Activator.CreateInstance(state);
+        var go = Make("genie");
+        Add<Genie>(go, ("closeButton", Make("close")), ("dialog", Make("dialog")));
+        var mover = Add<GenieMover>(go);
+        var seen = new List<string>();
+        foreach (var (evt, name) in new[] { ("OnEnter", "enter"), ("OnExit", "exit"), ("OnVaseOpened", "vase"), ("OnContinue", "continue"), ("OnGameOver", "game over"), ("OnRewardAppear", "reward") })
+            EngineHost.Get<UnityEvent>(mover, evt).AddPersistentListener(() => seen.Add(name));
+        // The continue slide moves the genie for real.
+        var move = System.Activator.CreateInstance(typeof(GenieMover).GetNestedType("GenieMovement", BindingFlags.NonPublic));
+        move.GetType().GetField("position").SetValue(move, new Vector3(0f, 5f, 0f));
+        EngineHost.Set(mover, "continueMovement", move);
+        EngineHost.Get<UnityEvent>(mover, "OnContinue").AddPersistentListener(mover.DoContinueMovement);
+        EngineHost.Set(mover, "initialPosition", new Vector3(0f, -5f, 0f));
+        go.SetActive(true);
+        Step();
+        Assert.Equal(new[] { first }, seen);
+
+        seen.Clear();
+        Open<RewardVase>();
+        Open<Vase>();
+        manager.ChangeState<ContinueState>();
+        RunFor(1.1f);
+        Assert.Equal(5f, go.transform.localPosition.y, 3);
+        manager.ChangeState<GameOverState>();
+        go.GetComponent<Genie>().Exit();
+        Step();
+        Open<Vase>();
+        Assert.Equal(new[] { "vase", "continue", "reward", "game over", "exit" }, seen);
+    }
+
+    [Fact]
+    public void SettingsScreenClosesTheGeniesDialogWhenEntered()
+    {
+        MakeGenie<Genie>(out _, out _);
+        var dialog = EngineHost.Get<GameObject>(Genie.currentGenie, "dialog");
+        ScreenCanvas.AddScreen(Make("settings", typeof(SettingsScreen)).GetComponent<SettingsScreen>());
+        Assert.False(dialog.activeSelf);
     }
 }
