@@ -35,7 +35,7 @@ public class ServicesTests : SceneTest
         EngineHost.SetPlatform(RuntimePlatform.Android);
         button.Click();
         Assert.Equal(new[] { "com.fentaragames.unity.FentaRaStore.Init(#META_DATA#)", "com.fentaragames.unity.FentaRaStore.RestorePurchases()" },
-            AndroidJavaObject.AllCalls.Select(c => c.ToString()));
+            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("Store")).Select(c => c.ToString()));
 
         // Another player: the Null store, nothing logged or called.
         ResetServices();

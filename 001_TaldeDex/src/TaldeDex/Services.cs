@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using TaldeDex.Internal;
 
@@ -15,6 +16,8 @@ namespace TaldeDex
         IGameServices gameServices;
         I18NSupport i18nSupport;
         PlayFabController playFab;
+        Analytics analytics;
+        AdNetwork adNetwork;
 
         public static Services GetInstance()
         {
@@ -33,19 +36,31 @@ namespace TaldeDex
 
         void Init()
         {
-            if (Application.platform == RuntimePlatform.Android)
-                store = new StoreAndroid();
-            else if (Application.isEditor)
-                store = new StoreDummy();
-            else
-                store = new StoreNull();
+            store = ByPlatform<IStoreImpl>(() => new StoreAndroid(), () => new StoreDummy(), () => new StoreNull());
             store.Init();
+
+            // There is no Facebook plug-in but the Null one.
+            analytics = new Analytics(ByPlatform<IAppsFlyer>(() => new AppsFlyerAndroid(), () => new AppsFlyerDummy(), () => new AppsFlyerNull()),
+                new FacebookNull(),
+                ByPlatform<IGameAnalytics>(() => new GameAnalyticsAndroid(), () => new GameAnalyticsDummy(), () => new GameAnalyticsNull()));
+            adNetwork = new AdNetwork(analytics);
+            adNetwork.Init();
 
             gameServices = new GameServicesLocal();
             i18nSupport = new I18NSupport();
 
             playFab = new PlayFabController();
             playFab.Init();
+        }
+
+        /// <summary>
+        /// The platform's flavour of a service: Android, Dummy in the editor, Null elsewhere.
+        /// </summary>
+        internal static T ByPlatform<T>(Func<T> android, Func<T> dummy, Func<T> none)
+        {
+            if (Application.platform == RuntimePlatform.Android)
+                return android();
+            return Application.isEditor ? dummy() : none();
         }
 
         public static string GetMetaData()
@@ -66,6 +81,16 @@ namespace TaldeDex
         public I18NSupport GetI18NSupport()
         {
             return i18nSupport;
+        }
+
+        public Analytics GetAnalytics()
+        {
+            return analytics;
+        }
+
+        public AdNetwork GetAdNetwork()
+        {
+            return adNetwork;
         }
 
         public PlayFabController GetPlayFab()
