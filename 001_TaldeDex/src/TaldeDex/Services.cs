@@ -18,6 +18,7 @@ namespace TaldeDex
         PlayFabController playFab;
         Analytics analytics;
         AdNetwork adNetwork;
+        IParameterContainer parameterContainer;
 
         public static Services GetInstance()
         {
@@ -38,6 +39,12 @@ namespace TaldeDex
         {
             store = ByPlatform<IStoreImpl>(() => new StoreAndroid(), () => new StoreDummy(), () => new StoreNull());
             store.Init();
+
+            // The tag manager has no Dummy: the editor gets no remote values either.
+            IGoogleTagManager tagManager = ByPlatform<IGoogleTagManager>(() => new GoogleTagManagerAndroid(), () => new GoogleTagManagerNull(), () => new GoogleTagManagerNull());
+            tagManager.Init(ProjectConfig.GTM_CONTAINER);
+            parameterContainer = new ParameterContainerGoogleTagManager(tagManager);
+            RemoteGameDesignParamsHolder.UpdateParams();
 
             // There is no Facebook plug-in but the Null one.
             analytics = new Analytics(ByPlatform<IAppsFlyer>(() => new AppsFlyerAndroid(), () => new AppsFlyerDummy(), () => new AppsFlyerNull()),
@@ -91,6 +98,11 @@ namespace TaldeDex
         public AdNetwork GetAdNetwork()
         {
             return adNetwork;
+        }
+
+        public IParameterContainer GetParameterContainer()
+        {
+            return parameterContainer;
         }
 
         public PlayFabController GetPlayFab()

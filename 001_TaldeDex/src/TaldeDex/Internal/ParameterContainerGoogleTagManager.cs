@@ -18,7 +18,7 @@ class ParameterContainerGoogleTagManager : IParameterContainer
 
 	public ParameterContainerGoogleTagManager(IGoogleTagManager tagManager)  {
 		string tmp = tagManager.GetString("_data");
-		if (tmp != String.Empty) {
+		if (!String.IsNullOrEmpty(tmp)) {
             parseData(tmp);
 		}
 	}
