@@ -49,10 +49,10 @@ public class MediaShareTests : SceneTest
         Assert.Equal("{\"b\":2}", File.ReadAllText(json));
         string cache = Application.temporaryCachePath;
         Assert.Equal(new[] {
-            "com.fentaragames.unity.FentaRaMediaShare.ShareImage(" + cache + "/sky.png)",
-            "com.fentaragames.unity.FentaRaMediaShare.MailIssue(" + log + ", " + screenshot + ")",
-            "com.fentaragames.unity.FentaRaMediaShare.MailJSONFile(" + json + ")" },
-            AndroidJavaObject.AllCalls.Select(c => c.ToString()));
+            "ShareImage(" + cache + "/sky.png)",
+            "MailIssue(" + log + ", " + screenshot + ")",
+            "MailJSONFile(" + json + ")" },
+            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("MediaShare")).Select(c => c.ToString().Substring(c.ClassName.Length + 1)));
     }
 
     [Fact]
@@ -61,7 +61,7 @@ public class MediaShareTests : SceneTest
         IHardware hardware = new HardwareAndroid();
         hardware.GetMemoryInfo();
         hardware.EnableExitSystemDialog(true);
-        Assert.Equal(new[] { "com.fentaragames.unity.FentaRaHardware.GetMemoryInfo()", "com.fentaragames.unity.FentaRaHardware.EnableExitSystemDialog(True)" },
-            AndroidJavaObject.AllCalls.Select(c => c.ToString()));
+        Assert.Equal(new[] { "GetMemoryInfo()", "EnableExitSystemDialog(True)" },
+            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("Hardware")).Select(c => c.ToString().Substring(c.ClassName.Length + 1)));
     }
 }

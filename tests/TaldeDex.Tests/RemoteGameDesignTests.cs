@@ -19,7 +19,7 @@ public class RemoteGameDesignTests : SceneTest
         using (var gzip = new GZipOutputStream(bytes))
             gzip.Write(Encoding.UTF8.GetBytes(json));
         EngineHost.SetPlatform(RuntimePlatform.Android);
-        AndroidJavaObject.SetAnswer("com.fentaragames.unity.FentaRaGoogleTagManager", "GetString", Convert.ToBase64String(bytes.ToArray()));
+        AndroidJavaObject.SetAnswer("GetString", Convert.ToBase64String(bytes.ToArray()));
         ServicesTests.ResetServices();
         Services.GetInstance();
     }

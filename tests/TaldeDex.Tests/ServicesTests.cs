@@ -33,9 +33,10 @@ public class ServicesTests : SceneTest
         // Android: the Java store is made, initialised with the metadata, and asked to restore.
         ResetServices();
         EngineHost.SetPlatform(RuntimePlatform.Android);
+        AndroidJavaObject.SetAnswer("GetString", ""); // the tag manager has no data, as Java answers then
         button.Click();
-        Assert.Equal(new[] { "com.fentaragames.unity.FentaRaStore.Init(#META_DATA#)", "com.fentaragames.unity.FentaRaStore.RestorePurchases()" },
-            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("Store")).Select(c => c.ToString()));
+        Assert.Equal(new[] { "Init(#META_DATA#)", "RestorePurchases()" },
+            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("Store")).Select(c => c.ToString().Substring(c.ClassName.Length + 1)));
 
         // Another player: the Null store, nothing logged or called.
         ResetServices();

@@ -18,7 +18,7 @@ class ParameterContainerGoogleTagManager : IParameterContainer
 
 	public ParameterContainerGoogleTagManager(IGoogleTagManager tagManager)  {
 		string tmp = tagManager.GetString("_data");
-		if (!String.IsNullOrEmpty(tmp)) {
+		if (tmp != String.Empty) {
             parseData(tmp);
 		}
 	}
