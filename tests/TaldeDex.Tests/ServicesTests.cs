@@ -104,4 +104,20 @@ public class ServicesTests : SceneTest
         scene.OnUpdateNow();
         Assert.Equal(new[] { ProjectConfig.GOOGLE_PLAY_URL, ProjectConfig.APPLE_STORE_URL }, EngineHost.OpenedUrls);
     }
+
+    [Fact]
+    public void PartialHeightUIWritesTheHeightInTheLocalizedFormat()
+    {
+        var tower = GameCoreScene.Manager().tower;
+        var text = new GameObject("height").AddComponent<Text>();
+        Add<PartialHeightUI>(Make("partial"), ("partialHeightText", text)).gameObject.SetActive(true);
+
+        tower.PartialHeight = 12;
+        // Nothing in the files loads progress: the event is raised as the save system would.
+        ((System.Action)typeof(GameEventDispatcher).GetField("OnProgressLoaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))();
+        Assert.Equal("12 m", text.text);
+        tower.PartialHeight = 15;
+        tower.Height = 40;
+        Assert.Equal("15 m", text.text);
+    }
 }
