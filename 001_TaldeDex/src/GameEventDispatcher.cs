@@ -36,5 +36,6 @@ public static class GameEventDispatcher
     public static void PlayGameButton() { if (OnPlayGameButton != null) OnPlayGameButton(); }
     public static void OpenStoreScreen(bool open) { if (OnOpenStoreScreen != null) OnOpenStoreScreen(open); }
     public static void GamePaused() { if (OnGamePaused != null) OnGamePaused(); }
+    public static void GameUnpaused() { if (OnGameUnpaused != null) OnGameUnpaused(); }
     public static void StartSwitchScreenCanvas(ScreenCanvas screenPrefab) { if (OnStartSwitchScreenCanvas != null) OnStartSwitchScreenCanvas(screenPrefab); }
 }

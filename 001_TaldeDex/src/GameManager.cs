@@ -23,6 +23,7 @@ public class GameManager : Singleton<GameManager>
     public int DifficultyLevel { get { return difficultyLevel; } }
 
     public bool Paused { get; private set; }
+    float timeScaleBeforePause = 1f;
 
     protected override void Awake()
     {
@@ -58,9 +59,18 @@ public class GameManager : Singleton<GameManager>
     public void Pause(ScreenCanvas screen)
     {
         Paused = true;
+        timeScaleBeforePause = Time.timeScale;
         Time.timeScale = 0f;
         GameEventDispatcher.GamePaused();
         ScreenCanvas.AddScreen(screen);
+    }
+
+    /// <summary>Gives game time back as it was before the pause and announces the unpause.</summary>
+    public void Unpause()
+    {
+        Paused = false;
+        Time.timeScale = timeScaleBeforePause;
+        GameEventDispatcher.GameUnpaused();
     }
 
     /// <summary>The number of slots that hold an avatar, captured or not.</summary>
