@@ -4,7 +4,7 @@ using UnityEngine;
 /// A shot in flight: it raises OnBulletSpawn as it appears and OnBulletDeath as it goes (pooled or
 /// destroyed).
 /// </summary>
-public class Bullet : MonoBehaviour
+public class Bullet : MonoBehaviour, IBulletDestroyReceiver
 {
     /// <summary>Whether its death without a hit breaks the combo.</summary>
     [SerializeField]
@@ -23,5 +23,16 @@ public class Bullet : MonoBehaviour
     void OnDisable()
     {
         GameEventDispatcher.BulletDeath(gameObject);
+    }
+
+    public bool IsEnabled()
+    {
+        return enabled;
+    }
+
+    /// <summary>Removes the bullet; its death is raised as it goes.</summary>
+    public void DestroyBullet(bool quiet)
+    {
+        Pool.Destroy(gameObject);
     }
 }

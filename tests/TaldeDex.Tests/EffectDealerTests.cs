@@ -6,10 +6,9 @@ public class EffectDealerTests : SceneTest
 {
     static GameObject Target(string name, params System.Type[] components)
     {
-        var go = Make(name, components);
-        go.AddComponent<SphereCollider>();
-        go.SetActive(true);
-        return go;
+        var prefab = Make(name, components);
+        prefab.AddComponent<SphereCollider>();
+        return Pool.Instantiate(prefab);
     }
 
     static T Dealer<T>(params (string, object)[] fields) where T : EffectDealer

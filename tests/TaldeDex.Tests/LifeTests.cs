@@ -15,9 +15,10 @@ public class LifeTests : SceneTest
     [Fact]
     public void BirdLifeTakesDamageDownToItsDeathOnce()
     {
-        var bird = Make("bird");
-        var life = Add<BirdLife>(bird, ("TotalHealth", 2f));
-        bird.SetActive(true);
+        var prefab = Make("bird");
+        Add<BirdLife>(prefab, ("TotalHealth", 2f));
+        var bird = Pool.Instantiate(prefab);
+        var life = bird.GetComponent<BirdLife>();
         Step();
         var deaths = Deaths(bird);
 
