@@ -32,6 +32,7 @@ public static class GameEventDispatcher
     public static void BulletSpawn(GameObject bullet) { if (OnBulletSpawn != null) OnBulletSpawn(bullet); }
     public static void BulletDeath(GameObject bullet) { if (OnBulletDeath != null) OnBulletDeath(bullet); }
     public static void TowerHeightChanged(Tower tower) { if (OnTowerHeightChanged != null) OnTowerHeightChanged(tower); }
+    public static void LevelCompleted(int newLevel) { if (OnLevelCompleted != null) OnLevelCompleted(newLevel); }
     public static void PlayGameButton() { if (OnPlayGameButton != null) OnPlayGameButton(); }
     public static void OpenStoreScreen(bool open) { if (OnOpenStoreScreen != null) OnOpenStoreScreen(open); }
 }

@@ -43,6 +43,7 @@ public class SpawnTests : SceneTest
     {
         var def = Add<SpawnIntervalDefinition>(EngineHost.CreateInactive(kind, parent.transform), ("prefab", Prefab(kind)));
         foreach (var (field, value) in fields) EngineHost.Set(def, field, value);
+        def.gameObject.SetActive(true);
     }
 
     static SpawnController Controller(GameObject go, params Vector3[] spawnerPositions)
