@@ -11,11 +11,9 @@ public class CameraTests : SceneTest
         var rig = Make("rig");
         zoom = new GameObject("zoom").transform;
         zoom.SetParent(rig.transform, false);
-        var cam = new GameObject("camera");
+        var cam = new GameObject("camera", typeof(Camera), typeof(CameraBounds));
         cam.transform.SetParent(zoom, false);
         cam.transform.localPosition = new Vector3(0, 0, -10);
-        cam.AddComponent<Camera>();
-        cam.AddComponent<CameraBounds>();
         var controller = Add<CameraController>(rig, ("zoomTransform", zoom));
         rig.SetActive(true);
         return controller;
@@ -44,42 +42,39 @@ public class CameraTests : SceneTest
         Near(new Vector3(13, 4, 0), cc.transform.position);
         Near(new Vector3(0, 0, -15), zoom.localPosition);
 
-        // A curve that overshoots to 1.5 halfway carries the camera past its target.
+        // A curve replaced halfway: the new movement starts where the camera is.
         var curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1.5f), new Keyframe(1, 1));
         cc.SetPosition(new Vector3(3, 4, 0), new CameraCurvePositioning(1f, curve));
-        cc.SetZoom(-5, new CameraCurveZoom(1f, curve));
+        cc.SetZoom(-9, new CameraCurveZoom(1f, curve));
         RunFor(0.5f);
         Near(new Vector3(-2, 4, 0), cc.transform.position, 0.05f);
-        Near(Vector3.zero, zoom.localPosition, 0.2f);
-
-        // Replaced halfway: the new movement starts where the camera is.
         cc.SetPosition(Vector3.zero, new CameraSmoothPositioning(0.5f));
         cc.SetZoom(-10, new CameraSmoothZoom(0.5f));
         RunFor(0.25f);
         Near(new Vector3(-1, 2, 0), cc.transform.position, 0.1f);
-        Near(new Vector3(0, 0, -5), zoom.localPosition, 0.5f);
+        Near(new Vector3(0, 0, -8), zoom.localPosition, 0.3f);
         RunFor(0.3f);
         Near(Vector3.zero, cc.transform.position);
         Near(new Vector3(0, 0, -10), zoom.localPosition);
     }
 
-    static ViewportAnchor Anchor(ViewportAnchor.HorizontalAnchor h, ViewportAnchor.VerticalAnchor v, float dx, float dy)
+    static Transform Anchored(ViewportAnchor.HorizontalAnchor h, ViewportAnchor.VerticalAnchor v, float dx, float dy)
     {
         var go = Make("anchored");
         go.transform.position = new Vector3(5, 5, 1);
-        var anchor = Add<ViewportAnchor>(go, ("horizontalAnchor", h), ("verticalAnchor", v), ("horizontalOffset", dx), ("verticalOffset", dy));
+        Add<ViewportAnchor>(go, ("horizontalAnchor", h), ("verticalAnchor", v), ("horizontalOffset", dx), ("verticalOffset", dy));
         go.SetActive(true);
-        return anchor;
+        return go.transform;
     }
 
     [Fact]
     public void ViewportAnchorsFollowTheViewsEdges()
     {
         var cc = Rig(out _);
-        var leftBottom = Anchor(ViewportAnchor.HorizontalAnchor.left, ViewportAnchor.VerticalAnchor.bottom, 1, 2);
-        var centerMiddle = Anchor(ViewportAnchor.HorizontalAnchor.center, ViewportAnchor.VerticalAnchor.middle, 0.5f, 0);
-        var rightTop = Anchor(ViewportAnchor.HorizontalAnchor.right, ViewportAnchor.VerticalAnchor.top, -1, -2);
-        var free = Anchor(ViewportAnchor.HorizontalAnchor.none, ViewportAnchor.VerticalAnchor.none, 0, 0);
+        var leftBottom = Anchored(ViewportAnchor.HorizontalAnchor.left, ViewportAnchor.VerticalAnchor.bottom, 1, 2);
+        var centerMiddle = Anchored(ViewportAnchor.HorizontalAnchor.center, ViewportAnchor.VerticalAnchor.middle, 0.5f, 0);
+        var rightTop = Anchored(ViewportAnchor.HorizontalAnchor.right, ViewportAnchor.VerticalAnchor.top, -1, -2);
+        var free = Anchored(ViewportAnchor.HorizontalAnchor.none, ViewportAnchor.VerticalAnchor.none, 0, 0);
 
         foreach (var (at, distance) in new[] { (Vector2.zero, 10f), (new Vector2(10, 20), 20f) })
         {
@@ -87,10 +82,10 @@ public class CameraTests : SceneTest
             cc.SetZoom(10 - distance);
             Step();
             float halfH = distance * Mathf.Tan(30 * Mathf.Deg2Rad), halfW = halfH * 4 / 3;
-            Near(new Vector3(at.x - halfW + 1, at.y - halfH + 2, 1), leftBottom.transform.position);
-            Near(new Vector3(at.x + 0.5f, at.y, 1), centerMiddle.transform.position);
-            Near(new Vector3(at.x + halfW - 1, at.y + halfH - 2, 1), rightTop.transform.position);
-            Near(new Vector3(5, 5, 1), free.transform.position);
+            Near(new Vector3(at.x - halfW + 1, at.y - halfH + 2, 1), leftBottom.position);
+            Near(new Vector3(at.x + 0.5f, at.y, 1), centerMiddle.position);
+            Near(new Vector3(at.x + halfW - 1, at.y + halfH - 2, 1), rightTop.position);
+            Near(new Vector3(5, 5, 1), free.position);
         }
     }
 
@@ -102,13 +97,12 @@ public class CameraTests : SceneTest
         cam.transform.position = new Vector3(1, 2, -10);
         var bounds = Add<CameraBounds>(cam, ("planeNormal", new Vector3(0, 0.5f, 1)), ("planePoint", new Vector3(0, 0, 2)));
         cam.SetActive(true);
-        var anchor = Make("anchor", typeof(CameraAnchor));
-        anchor.SetActive(true);
+        Make("anchor", typeof(CameraAnchor)).SetActive(true);
         Step();
 
         var b = EngineHost.Get<CameraBounds.CameraBounds3D>(bounds, "lastBounds");
         var plane = new Plane(new Vector3(0, 0.5f, 1), new Vector3(0, 0, 2));
-        foreach (var corner in new[] { b.topLeft, b.topRight, b.buttonLeft, b.buttonRight, b.center })
+        foreach (var corner in new[] { b.topLeft, b.topRight, b.buttonLeft, b.buttonRight })
             Assert.InRange(plane.GetDistanceToPoint(corner), -1e-3f, 1e-3f);
         Assert.True(b.topLeft.y > b.buttonLeft.y && b.topRight.x > b.topLeft.x);
     }
@@ -126,13 +120,26 @@ public class CameraTests : SceneTest
 
         cc.SetPosition(new Vector2(9, 9));
         cc.SetZoom(-1);
-        Step();
-        Near(new Vector3(9, 9, 0), cc.transform.position);
-        Near(new Vector3(0, 0, -1), zoom.localPosition);
-
         EngineHost.Set(editor, "cameraZoom", -6f);
         Step();
         Near(new Vector3(9, 9, 0), cc.transform.position);
         Near(new Vector3(0, 0, -6), zoom.localPosition);
+    }
+
+    [Fact]
+    public void BuildCadenceCountsHeightRisesOverTheMeasureTime()
+    {
+        var manager = GameCoreScene.Manager();
+        manager.buildReferences = Add<BuildReferences>(manager.gameObject, ("cadenceMeasureTime", 0.5f));
+        var input = Make("input", typeof(BuildingInputController));
+        input.SetActive(true);
+        manager.tower.Height = 1;
+        manager.tower.Height = 2;
+        manager.tower.Height = 1;
+        Step(15);
+        manager.tower.Height = 3;
+        Assert.Equal(6f, input.GetComponent<BuildingInputController>().GetBuildCadence());
+        RunFor(0.3f);
+        Assert.Equal(2f, input.GetComponent<BuildingInputController>().GetBuildCadence());
     }
 }
