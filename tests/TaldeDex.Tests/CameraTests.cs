@@ -142,4 +142,42 @@ public class CameraTests : SceneTest
         RunFor(0.3f);
         Assert.Equal(2f, input.GetComponent<BuildingInputController>().GetBuildCadence());
     }
+
+    [Fact]
+    public void BuildZoomFollowsTheCadenceUpToTheLevelsMaximumAndReturnsWhenDisabled()
+    {
+        Rig(out var zoom);
+        var manager = GameCoreScene.Manager();
+        manager.buildReferences = Add<BuildReferences>(manager.gameObject);
+        var level = Add<FixedLevel>(Make("level"), ("length", 10), ("areas", new LevelArea[0]), ("points", new LevelItem[0]));
+        var levels = Make("levels");
+        Add<LevelController>(levels, ("levels", new[] { level }));
+        levels.SetActive(true);
+        var input = Make("input", typeof(BuildingInputController));
+        input.SetActive(true);
+        var bzc = new BuildZoomController(input.GetComponent<BuildingInputController>(), 20f, 4f);
+        for (int h = 1; h <= 5; h++) manager.tower.Height = h;
+
+        // Five builds in the last second, but the cadence rises by at most 8 a second.
+        Step();
+        bzc.UpdateZoom();
+        Assert.Equal(8f / 60, bzc.Cadence, 3);
+        for (int i = 0; i < 34; i++) { Step(); bzc.UpdateZoom(); }
+        // Clamped at maxCadence: the whole zoom allowed halfway through the level, 20 x 0.5.
+        Assert.Equal(4f, bzc.Cadence);
+        Assert.Equal(-10f, zoom.localPosition.z, 3);
+
+        bzc.SetEnabled(false);
+        RunFor(1f);
+        bzc.UpdateZoom();
+        Step();
+        Assert.Equal(-5f, zoom.localPosition.z, 0.3f);
+        RunFor(1.1f);
+        Assert.Equal(0f, zoom.localPosition.z, 3);
+
+        // The builds are over a second old: the cadence drops at once.
+        bzc.SetEnabled(true);
+        bzc.UpdateZoom();
+        Assert.Equal(0f, bzc.Cadence);
+    }
 }
