@@ -1,3 +1,4 @@
+using TaldeDex;
 using UnityEngine;
 
 /// <summary>
@@ -11,6 +12,13 @@ public class DefendState : GameState
     public override void Enter() { SetSpawning(true); }
 
     public override void Exit() { SetSpawning(false); }
+
+    /// <summary>A gem bird was killed: the defence moves on to the unlock, and enemies stop coming.</summary>
+    public void AdvanceToUnlock()
+    {
+        Log.d("DefendState: advancing to the unlock");
+        SetSpawning(false);
+    }
 
     static void SetSpawning(bool spawning)
     {

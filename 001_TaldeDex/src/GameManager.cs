@@ -13,6 +13,7 @@ public class GameManager : Singleton<GameManager>
     public Tower tower;
     public BuildReferences buildReferences;
     public DefendReferences defendReferences;
+    public UnlockReferences unlockReferences;
     public AvatarSlot[] avatarSlots = new AvatarSlot[0];
 
     /// <summary>The Waitables alive in play, which register and remove themselves.</summary>
