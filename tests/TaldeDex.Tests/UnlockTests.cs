@@ -6,14 +6,6 @@ using Object = UnityEngine.Object;
 
 public class UnlockTests : SceneTest
 {
-    class TestLife : MonoBehaviour, IKillable
-    {
-        Action<GameObject, bool> onDeath;
-        public bool IsDead() { return false; }
-        public void Die(bool killed) { onDeath(gameObject, killed); }
-        public void RegisterToOnDeathEvent(Action<GameObject, bool> a) { onDeath += a; }
-    }
-
     class Spawning : SpawnLogic { public bool On { get { return spawning; } } }
 
     static Sprite Art() { return Sprite.Create(new Texture2D(9, 9), new Rect(0, 0, 9, 9), Vector2.one / 2, 9); }
@@ -50,15 +42,15 @@ public class UnlockTests : SceneTest
         refs.unlockCloudParent = refs.transform; refs.gameObject.SetActive(true);
 
         var gems = new[] { Art(), Art(), Art() };
-        var bird = Make("bird", typeof(TestLife));
+        var bird = Make("bird", typeof(BirdLife));
         var gem = Make("gem", typeof(SpriteRenderer));
         gem.transform.SetParent(bird.transform, false);
         Add<UnlockGemInBird>(gem, ("gemSprites", gems), ("gemSprite", gem.GetComponent<SpriteRenderer>())).gameObject.SetActive(true);
         bird.transform.position = new Vector3(2, 0, 0);
-        Func<bool, GameObject> kill = killed => { var b = Pool.Instantiate(bird); Step(); b.GetComponent<TestLife>().Die(killed); return b; };
+        Func<bool, GameObject> kill = killed => { var b = Pool.Instantiate(bird); Step(); b.GetComponent<BirdLife>().Die(killed); return b; };
 
         // Killed outside the defence, or not killed in it: cancelled, A stays next.
-        Assert.Same(gems[2], kill(true).GetComponentInChildren<SpriteRenderer>().sprite);
+        Assert.Same(gems[2], kill(true).GetComponentInChildren<SpriteRenderer>(true).sprite);
         manager.ChangeState<DefendState>();
         kill(false);
         Assert.Equal(2, EngineHost.Logs.FindAll(l => l.message.Contains("unlock of A cancelled")).Count);
