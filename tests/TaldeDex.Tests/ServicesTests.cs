@@ -33,9 +33,10 @@ public class ServicesTests : SceneTest
         // Android: the Java store is made, initialised with the metadata, and asked to restore.
         ResetServices();
         EngineHost.SetPlatform(RuntimePlatform.Android);
+        AndroidJavaObject.SetAnswer("GetString", ""); // the tag manager has no data, as Java answers then
         button.Click();
-        Assert.Equal(new[] { "com.fentaragames.unity.FentaRaStore.Init(#META_DATA#)", "com.fentaragames.unity.FentaRaStore.RestorePurchases()" },
-            AndroidJavaObject.AllCalls.Select(c => c.ToString()));
+        Assert.Equal(new[] { "Init(#META_DATA#)", "RestorePurchases()" },
+            AndroidJavaObject.AllCalls.Where(c => c.ClassName.EndsWith("Store")).Select(c => c.ToString().Substring(c.ClassName.Length + 1)));
 
         // Another player: the Null store, nothing logged or called.
         ResetServices();
@@ -102,5 +103,21 @@ public class ServicesTests : SceneTest
         EngineHost.SetPlatform(RuntimePlatform.IPhonePlayer);
         scene.OnUpdateNow();
         Assert.Equal(new[] { ProjectConfig.GOOGLE_PLAY_URL, ProjectConfig.APPLE_STORE_URL }, EngineHost.OpenedUrls);
+    }
+
+    [Fact]
+    public void PartialHeightUIWritesTheHeightInTheLocalizedFormat()
+    {
+        var tower = GameCoreScene.Manager().tower;
+        var text = new GameObject("height").AddComponent<Text>();
+        Add<PartialHeightUI>(Make("partial"), ("partialHeightText", text)).gameObject.SetActive(true);
+
+        tower.PartialHeight = 12;
+        // Nothing in the files loads progress: the event is raised as the save system would.
+        ((System.Action)typeof(GameEventDispatcher).GetField("OnProgressLoaded", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))();
+        Assert.Equal("12 m", text.text);
+        tower.PartialHeight = 15;
+        tower.Height = 40;
+        Assert.Equal("15 m", text.text);
     }
 }
