@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The game's colour manager: paints the sky and ground renderers with a colour set. The base
-/// colours are those of the normal zones; a colour button changes them, and a vase moment or a
-/// ground override leaves them until the zone's colours are restored.
+/// colours are those of the normal zones (and of a scene without levels), the wave colours those of
+/// the wave zones; a colour button changes the base colours, and a vase moment or a ground override
+/// leaves the zone's colours until they are restored.
 /// </summary>
 public class GameColor : Singleton<GameColor>
 {
@@ -18,6 +19,9 @@ public class GameColor : Singleton<GameColor>
 
     [SerializeField]
     SimpleGameColors baseColors = new SimpleGameColors();
+
+    [SerializeField]
+    SimpleGameColors waveColors = new SimpleGameColors();
 
     [SerializeField]
     SpriteRenderer[] skyRenderers = new SpriteRenderer[0];
@@ -46,7 +50,9 @@ public class GameColor : Singleton<GameColor>
     /// <summary>Back to the colours of the current level zone.</summary>
     public void UpdateZoneColor()
     {
-        Apply(baseColors);
+        LevelController level = Singleton<LevelController>.Instance;
+        bool wave = level != null && level.GetLevelZone() == LevelController.Zone.Wave;
+        Apply(wave ? waveColors : baseColors);
     }
 
     /// <summary>Leaves the vase moment's colours for the zone's.</summary>

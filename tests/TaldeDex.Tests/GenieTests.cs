@@ -134,4 +134,59 @@ public class GenieTests : SceneTest
         ScreenCanvas.AddScreen(Make("settings", typeof(SettingsScreen)).GetComponent<SettingsScreen>());
         Assert.False(dialog.activeSelf);
     }
+
+    /// <summary>The GameManager with the drop and genie views, and a camera rig.</summary>
+    static (GameManager, CameraController) VaseScene()
+    {
+        var manager = GameCoreScene.Manager();
+        var drop = Add<VaseDropReferences>(Make("drop"));
+        drop.cameraReference = Make("dropView").transform;
+        drop.cameraReference.position = new Vector3(0f, 10f, 0f);
+        drop.cameraZoom = 3f;
+        var genie = Add<GenieReferences>(Make("genieRefs"));
+        genie.cameraReference = Make("genieView").transform;
+        genie.cameraReference.position = new Vector3(5f, 0f, 0f);
+        genie.cameraZoom = 1f;
+        manager.vaseDropReferences = drop;
+        manager.genieReferences = genie;
+        var rig = Make("rig");
+        var zoom = Make("zoom");
+        zoom.transform.parent = rig.transform;
+        var cam = Add<CameraController>(rig, ("zoomTransform", zoom.transform));
+        rig.SetActive(true); zoom.SetActive(true);
+        return (manager, cam);
+    }
+
+    [Fact]
+    public void DroppedVaseGenieShowsTheDropThenTheGenieViewAndHandsBackToDefence()
+    {
+        var (manager, cam) = VaseScene();
+        manager.ChangeState<BuildState>();
+        BuildState.dropVase = true;
+        var sky = Make("sky", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
+        var colors = Make("colors");
+        Add<GameColor>(colors, ("skyRenderers", new[] { sky }), ("waveColors", new GameColor.SimpleGameColors { sky = Color.red }));
+        var area = new LevelArea(LevelItem.Type.WaveRed, 2, 4);
+        Add<LevelController>(colors, ("levels", new[] { Add<FixedLevel>(Make("level"), ("length", 10), ("areas", new[] { area }), ("points", new LevelItem[0])) }));
+        colors.SetActive(true);
+        manager.tower.Height = 4;
+        Step();
+        sky.color = Color.magenta;
+
+        var genie = MakeGenie<DroppedVaseGenie>(out var close, out _);
+        Assert.False(BuildState.dropVase);
+        RunFor(2.5f);
+        Assert.True(close.activeSelf);
+        Assert.Equal(0f, Vector3.Distance(cam.transform.position, new Vector3(0f, 10f, 0f)), 2);
+        RunFor(0.6f);
+        Assert.False(close.activeSelf);
+
+        Open<Vase>();
+        RunFor(2.5f);
+        Assert.Equal(0f, Vector3.Distance(cam.transform.position, new Vector3(5f, 0f, 0f)), 2);
+
+        genie.Exit();
+        Assert.IsType<DefendState>(manager.gameState);
+        Assert.Equal(Color.red, sky.color); // the wave zone's colours
+    }
 }
