@@ -87,27 +87,32 @@ static class Program
 
         var main = Inactive("Main screen");
         Add<MainScreen>(main);
-        var playButton = Add<PlayGameBtn>(Inactive("Play", main.transform));
-        playButton.gameObject.SetActive(true);
-        ScreenCanvas.AddScreen(main.GetComponent<MainScreen>());
+        Add<PlayGameBtn>(Inactive("Play", main.transform)).gameObject.SetActive(true);
+        var screen = ScreenCanvas.AddScreen(main.GetComponent<MainScreen>());
         EngineHost.Step();
 
         Console.WriteLine("-- the player presses Play");
-        playButton.OnClick();
+        screen.GetComponentInChildren<PlayGameBtn>().OnClick();
 
-        var seen = new Dictionary<BirdLife, string>();
-        for (int second = 1; second <= 15; second++)
+        // The host watches the enemies: each one that appears gets a number for its life.
+        var alive = new Dictionary<BirdLife, string>();
+        var watched = new HashSet<BirdLife>();
+        int spawned = 0;
+        for (int second = 1; second <= 12; second++)
         {
             EngineHost.RunFor(1f);
-            Console.WriteLine("-- {0} s, state {1}", second, manager.gameState.GetType().Name);
+            Console.WriteLine("-- {0} s, {1}", second, manager.gameState.GetType().Name);
             foreach (var bird in UnityEngine.Object.FindObjectsOfType<BirdLife>())
             {
-                if (!seen.ContainsKey(bird))
-                {
-                    seen[bird] = bird.name + " #" + (seen.Count + 1);
-                    bird.RegisterToOnDeathEvent((go, killed) => Console.WriteLine("   {0} died", seen[go.GetComponent<BirdLife>()]));
-                }
-                Console.WriteLine("   {0} at {1}", seen[bird], bird.transform.position);
+                if (!alive.ContainsKey(bird))
+                    alive[bird] = bird.name.Replace("(Clone)", " #" + ++spawned);
+                if (watched.Add(bird))
+                    bird.RegisterToOnDeathEvent((go, killed) =>
+                    {
+                        Console.WriteLine("   {0} gone at {1:0.00} s", alive[bird], Time.time);
+                        alive.Remove(bird);
+                    });
+                Console.WriteLine("   {0} at {1}", alive[bird], bird.transform.position);
             }
         }
     }
