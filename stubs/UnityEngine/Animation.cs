@@ -34,11 +34,6 @@ namespace UnityEngine
         public int fullPathHash { get; }
         public float normalizedTime { get; }
         public float length { get; }
-        public bool IsName(string name)
-        {
-            int h = Animator.StringToHash(name);
-            return h == shortNameHash || h == fullPathHash;
-        }
     }
 
     public class Animator : Behaviour
@@ -50,8 +45,6 @@ namespace UnityEngine
         float speed_ = 1f;
         // Runtime state, not serialized: a copy starts afresh, as in Unity.
         readonly Dictionary<int, float> floats = new Dictionary<int, float>();
-        readonly Dictionary<int, bool> bools = new Dictionary<int, bool>();
-        readonly Dictionary<int, int> ints = new Dictionary<int, int>();
         readonly HashSet<int> triggers = new HashSet<int>();
         [NonSerialized] bool hasState;
         [NonSerialized] int stateHash;
@@ -59,7 +52,6 @@ namespace UnityEngine
 
         public RuntimeAnimatorController runtimeAnimatorController { get { return controller; } set { controller = value; } }
         public bool applyRootMotion { get { return applyRootMotion_; } set { applyRootMotion_ = value; } }
-        public float speed { get { return speed_; } set { speed_ = value; } }
 
         // A CRC-32 of the UTF-8 name: stable across runs.
         public static int StringToHash(string name)
@@ -74,21 +66,7 @@ namespace UnityEngine
         public void SetFloat(int id, float value) { floats[id] = value; }
         public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
         public float GetFloat(int id) { return floats.TryGetValue(id, out var v) ? v : 0f; }
-
-        public void SetBool(string name, bool value) { bools[StringToHash(name)] = value; }
-        public void SetBool(int id, bool value) { bools[id] = value; }
-        public bool GetBool(string name) { return GetBool(StringToHash(name)); }
-        public bool GetBool(int id) { return bools.TryGetValue(id, out var v) ? v : triggers.Contains(id); }
-
-        public void SetInteger(string name, int value) { ints[StringToHash(name)] = value; }
-        public void SetInteger(int id, int value) { ints[id] = value; }
-        public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
-        public int GetInteger(int id) { return ints.TryGetValue(id, out var v) ? v : 0; }
-
-        public void SetTrigger(string name) { triggers.Add(StringToHash(name)); }
         public void SetTrigger(int id) { triggers.Add(id); }
-        public void ResetTrigger(string name) { triggers.Remove(StringToHash(name)); }
-        public void ResetTrigger(int id) { triggers.Remove(id); }
 
         // Host helper (not Unity API): whether the trigger was set and not reset since.
         public bool IsTriggerSet(string name) { return triggers.Contains(StringToHash(name)); }

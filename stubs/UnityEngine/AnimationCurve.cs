@@ -49,24 +49,6 @@ namespace UnityEngine
             }
         }
 
-        public int length => m_Keys.Length;
-        public Keyframe this[int index] => m_Keys[index];
-
-        // Adds the key in time order; -1 when a key already sits at that time.
-        public int AddKey(Keyframe key)
-        {
-            int index = 0;
-            while (index < m_Keys.Length && m_Keys[index].time < key.time) index++;
-            if (index < m_Keys.Length && m_Keys[index].time == key.time) return -1;
-            Keyframe[] grown = new Keyframe[m_Keys.Length + 1];
-            Array.Copy(m_Keys, 0, grown, 0, index);
-            grown[index] = key;
-            Array.Copy(m_Keys, index, grown, index + 1, m_Keys.Length - index);
-            m_Keys = grown;
-            return index;
-        }
-        public int AddKey(float time, float value) => AddKey(new Keyframe(time, value));
-
         // Cubic Hermite between the keys around time (left key's outTangent, right key's inTangent,
         // both dy/dx scaled by the interval); the end values outside the keys.
         public float Evaluate(float time)
@@ -95,12 +77,6 @@ namespace UnityEngine
             if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
             float tangent = (valueEnd - valueStart) / (timeEnd - timeStart);
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, tangent), new Keyframe(timeEnd, valueEnd, tangent, 0f));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            if (timeStart == timeEnd) return new AnimationCurve(new Keyframe(timeStart, valueStart));
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
         }
     }
 }

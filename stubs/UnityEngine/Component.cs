@@ -1,8 +1,6 @@
 // Stand-in for the Unity engine: Component, Behaviour and MonoBehaviour (not Unity's code).
 // Messages (Awake, Update, ...) are found by name and run by the stand-in's player loop.
-using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -14,23 +12,14 @@ namespace UnityEngine
         public GameObject gameObject { get { return gameObject_; } }
         public Transform transform { get { return gameObject_.transform; } }
         public override string name { get { return gameObject_ != null ? gameObject_.name : base.name; } set { if (gameObject_ != null) gameObject_.name = value; else base.name = value; } }
-        public string tag { get { return gameObject_.tag; } set { gameObject_.tag = value; } }
         public bool CompareTag(string t) { return gameObject_.CompareTag(t); }
-
-        public Component GetComponent(Type type) { return gameObject_.GetComponent(type); }
         public T GetComponent<T>() { return gameObject_.GetComponent<T>(); }
-        public bool TryGetComponent<T>(out T component) { return gameObject_.TryGetComponent(out component); }
         public T[] GetComponents<T>() { return gameObject_.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { gameObject_.GetComponents(results); }
-        public Component[] GetComponents(Type type) { return gameObject_.GetComponents(type); }
         public T GetComponentInChildren<T>() { return gameObject_.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return gameObject_.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return gameObject_.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject_.GetComponentsInChildren<T>(includeInactive); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { gameObject_.GetComponentsInChildren(includeInactive, results); }
         public T GetComponentInParent<T>() { return gameObject_.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return gameObject_.GetComponentsInParent<T>(includeInactive); }
-        public void SendMessage(string methodName, object value = null) { gameObject_.SendMessage(methodName, value); }
 
         /// <summary>Engine-side work of built-in components each frame (Animator, ...).</summary>
         internal virtual void EngineUpdate(float deltaTime) { }
@@ -62,21 +51,10 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
-        public bool useGUILayout { get; set; } = true;
 
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return PlayerLoop.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { PlayerLoop.StopCoroutine(routine); }
-        public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutine(this, routine); }
-        public void StopAllCoroutines() { PlayerLoop.StopAllCoroutines(this); }
-
-        public void Invoke(string methodName, float time) { PlayerLoop.StartCoroutine(this, InvokeLater(methodName, time)); }
-        IEnumerator InvokeLater(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            PlayerLoop.Send(this, methodName, null);
-        }
     }
 
     public class YieldInstruction { }
@@ -102,5 +80,4 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 }

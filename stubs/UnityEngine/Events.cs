@@ -7,7 +7,6 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     [Serializable]
     public class UnityEvent
@@ -16,7 +15,6 @@ namespace UnityEngine.Events
         [NonSerialized] List<UnityAction> runtime = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { runtime.Add(call); }
-        public void RemoveListener(UnityAction call) { runtime.Remove(call); }
         public void RemoveAllListeners() { runtime.Clear(); }
         // Host helper (not Unity API): a listener as set up in the inspector.
         public void AddPersistentListener(UnityAction call) { persistent.Add(call); }
@@ -25,24 +23,6 @@ namespace UnityEngine.Events
         {
             foreach (var call in persistent.ToArray()) call();
             foreach (var call in runtime.ToArray()) call();
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        List<UnityAction<T0>> persistent = new List<UnityAction<T0>>();
-        [NonSerialized] List<UnityAction<T0>> runtime = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call) { runtime.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { runtime.Remove(call); }
-        public void RemoveAllListeners() { runtime.Clear(); }
-        public void AddPersistentListener(UnityAction<T0> call) { persistent.Add(call); }
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (var call in persistent.ToArray()) call(arg0);
-            foreach (var call in runtime.ToArray()) call(arg0);
         }
     }
 }

@@ -112,21 +112,8 @@ namespace UnityEngine
             return null;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in ComponentList) if (c.GetType().Name == type && !c.destroyed) return c;
-            return null;
-        }
-        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
 
         public T[] GetComponents<T>() { var list = new List<T>(); CollectOwn(list); return list.ToArray(); }
-        public void GetComponents<T>(List<T> results) { results.Clear(); CollectOwn(results); }
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (var c in ComponentList) if (type.IsInstanceOfType(c) && !c.destroyed) list.Add(c);
-            return list.ToArray();
-        }
 
         void CollectOwn<T>(List<T> list)
         {
@@ -146,11 +133,6 @@ namespace UnityEngine
             CollectInChildren(list, includeInactive);
             return list.ToArray();
         }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            CollectInChildren(results, includeInactive);
-        }
 
         void CollectInChildren<T>(List<T> list, bool includeInactive)
         {
@@ -169,25 +151,12 @@ namespace UnityEngine
             }
             return default(T);
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (var t = transform_; t != null; t = t.parent)
-                if (includeInactive || t.gameObject.activeInHierarchy) t.gameObject.CollectOwn(list);
-            return list.ToArray();
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
         public void SendMessage(string methodName, object value)
         {
             foreach (var c in ComponentList.ToArray())
                 if (c is MonoBehaviour mb) PlayerLoop.Send(mb, methodName, value);
-        }
-
-        public static GameObject Find(string name)
-        {
-            foreach (var go in PlayerLoop.LiveObjects()) if (go.name == name && go.activeInHierarchy) return go;
-            return null;
         }
     }
 }

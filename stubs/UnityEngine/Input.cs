@@ -9,7 +9,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysNext = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; internal set; }
-        public static int touchCount { get { return 0; } }
 
         public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return held[button] && !wasHeld[button]; }
@@ -20,14 +19,8 @@ namespace UnityEngine
             if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2) return GetMouseButtonDown(key - KeyCode.Mouse0);
             return keysDown.Contains(key);
         }
-        public static bool GetKey(KeyCode key)
-        {
-            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2) return GetMouseButton(key - KeyCode.Mouse0);
-            return keysDown.Contains(key);
-        }
 
         internal static void SetButton(int button, bool down) { heldNext[button] = down; }
-        internal static void PressKey(KeyCode key) { keysNext.Add(key); }
 
         internal static void BeginFrame()
         {

@@ -21,7 +21,6 @@ namespace UnityEngine
         internal static void Register(GameObject go) { objects.Add(go); }
         internal static void Register(Component c) { components.Add(c); }
         internal static IEnumerable<Component> LiveComponents() { return components.FindAll(c => !c.destroyed); }
-        internal static IEnumerable<GameObject> LiveObjects() { return objects.FindAll(o => !o.destroyed); }
 
         static MethodInfo Find(Type type, string name)
         {
@@ -32,8 +31,6 @@ namespace UnityEngine
             messages[(type, name)] = m;
             return m;
         }
-
-        internal static bool HasMessage(Component c, string name) { return c is MonoBehaviour && Find(c.GetType(), name) != null; }
 
         internal static void Send(MonoBehaviour mb, string name, object arg)
         {
@@ -133,12 +130,6 @@ namespace UnityEngine
         {
             foreach (var co in coroutines.ToArray())
                 if (!co.done && waits.TryGetValue(co, out var ready) && ready()) Advance(co);
-        }
-
-        internal static void StopCoroutine(Coroutine co) { if (co != null) Finish(co); }
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (var co in coroutines.ToArray()) if (co.owner == (object)owner && co.routine == routine) Finish(co);
         }
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {

@@ -26,8 +26,6 @@ namespace UnityEngine
         public string sortingLayerName { get { return SortingLayer.IDToName(sortingLayerID_); } set { sortingLayerID_ = SortingLayer.NameToID(value); } }
         public int sortingOrder { get { return sortingOrder_; } set { sortingOrder_ = value; } }
 
-        public Material sharedMaterial { get { return sharedMaterial_; } set { sharedMaterial_ = value; ownsMaterial = false; } }
-
         // As in Unity, the first read makes this renderer its own copy of the shared material.
         public Material material
         {
@@ -53,7 +51,6 @@ namespace UnityEngine
         public Sprite sprite { get { return sprite_; } set { sprite_ = value; } }
         public Color color { get { return color_; } set { color_ = value; } }
         public bool flipX { get { return flipX_; } set { flipX_ = value; } }
-        public bool flipY { get { return flipY_; } set { flipY_ = value; } }
 
         // The sprite's bounds, mirrored by the flips, placed, rotated and scaled by the transform (world AABB).
         public override Bounds bounds
@@ -73,8 +70,6 @@ namespace UnityEngine
     public class Texture : Object
     {
         internal int width_, height_;
-        public int width { get { return width_; } }
-        public int height { get { return height_; } }
     }
 
     // Placeholder art: a size and no pixels to speak of (every pixel is clear).

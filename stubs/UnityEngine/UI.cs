@@ -33,13 +33,10 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         Color color_ = new Color(1f, 1f, 1f, 1f);
-        bool raycastTarget_ = true;
 
         protected Graphic() { }
 
         public virtual Color color { get { return color_; } set { color_ = value; } }
-        public virtual bool raycastTarget { get { return raycastTarget_; } set { raycastTarget_ = value; } }
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
     public class MaskableGraphic : Graphic
@@ -55,8 +52,6 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        Sprite sprite_;
-        public Sprite sprite { get { return sprite_; } set { sprite_ = value; } }
     }
 
     [Serializable]
@@ -64,15 +59,12 @@ namespace UnityEngine.UI
     {
         public Sprite highlightedSprite { get; set; }
         public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
     }
 
     public class Selectable : Behaviour
     {
         bool interactable_ = true;
         SpriteState spriteState_;
-
-        public bool interactable { get { return interactable_; } set { interactable_ = value; } }
         public SpriteState spriteState { get { return spriteState_; } set { spriteState_ = value; } }
 
         // Its own flag and those of the CanvasGroups above it, up to one that ignores its parents.
@@ -113,12 +105,5 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        float minValue_;
-        float maxValue_ = 1f;
-        float value_;
-
-        public float minValue { get { return minValue_; } set { minValue_ = value; this.value = value_; } }
-        public float maxValue { get { return maxValue_; } set { maxValue_ = value; this.value = value_; } }
-        public float value { get { return value_; } set { value_ = Mathf.Clamp(value, minValue_, maxValue_); } }
     }
 }
