@@ -1,12 +1,10 @@
-// Stand-in for the Unity engine: Input (not Unity's code). The host feeds the mouse and keys.
-using System.Collections.Generic;
-
+// Stand-in for the Unity engine: Input (not Unity's code). The host feeds the mouse; the mouse
+// buttons are the only keys the game reads.
 namespace UnityEngine
 {
     public static class Input
     {
         static readonly bool[] held = new bool[3], wasHeld = new bool[3], heldNext = new bool[3];
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysNext = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; internal set; }
 
@@ -16,8 +14,7 @@ namespace UnityEngine
 
         public static bool GetKeyDown(KeyCode key)
         {
-            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2) return GetMouseButtonDown(key - KeyCode.Mouse0);
-            return keysDown.Contains(key);
+            return key >= KeyCode.Mouse0 && key <= KeyCode.Mouse2 && GetMouseButtonDown(key - KeyCode.Mouse0);
         }
 
         internal static void SetButton(int button, bool down) { heldNext[button] = down; }
@@ -25,16 +22,11 @@ namespace UnityEngine
         internal static void BeginFrame()
         {
             for (int i = 0; i < held.Length; i++) { wasHeld[i] = held[i]; held[i] = heldNext[i]; }
-            keysDown.Clear();
-            keysDown.UnionWith(keysNext);
-            keysNext.Clear();
         }
 
         internal static void Reset()
         {
             for (int i = 0; i < held.Length; i++) held[i] = wasHeld[i] = heldNext[i] = false;
-            keysDown.Clear();
-            keysNext.Clear();
             mousePosition = Vector3.zero;
         }
     }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: Rigidbody, colliders and Collision (not Unity's code).
-// Physics is not rebuilt: each fixed step a non-kinematic body moves by its velocity (slowed by drag)
-// and turns by its angular velocity; gravity is not applied, nothing collides, and collision and
-// trigger messages come from the host (EngineHost.Collide/Trigger).
+// Physics is not rebuilt: each fixed step a non-kinematic body moves by its velocity; gravity is not
+// applied, nothing collides, and collision and trigger messages come from the host
+// (EngineHost.Collide/Trigger).
 using System;
 
 namespace UnityEngine
@@ -9,9 +9,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         [NonSerialized] Vector3 velocity_;
-        [NonSerialized] Vector3 angularVelocity_;
         bool isKinematic_;
-        float drag_;
 
         public Vector3 velocity { get { return velocity_; } set { velocity_ = value; } }
         public bool isKinematic { get { return isKinematic_; } set { isKinematic_ = value; } }
@@ -19,10 +17,7 @@ namespace UnityEngine
         internal override void EngineFixedUpdate(float fixedDeltaTime)
         {
             if (isKinematic_) return;
-            velocity_ *= Mathf.Max(0f, 1f - fixedDeltaTime * drag_);
             transform.position += velocity_ * fixedDeltaTime;
-            float angle = angularVelocity_.magnitude * fixedDeltaTime * Mathf.Rad2Deg;
-            if (angle > 0f) transform.rotation = Quaternion.AngleAxis(angle, angularVelocity_.normalized) * transform.rotation;
         }
     }
 
