@@ -49,9 +49,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null, null, null); }
-
-        static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        public static T Instantiate<T>(T original) where T : Object
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -60,17 +58,14 @@ namespace UnityEngine
                 var copy = (Object)Activator.CreateInstance(original.GetType(), true);
                 new Copier().CopyFields(original, copy);
                 copy.name = original.name + "(Clone)";
-                return copy;
+                return (T)copy;
             }
             var copier = new Copier();
             GameObject clone = copier.CopyHierarchy(source);
             clone.name = source.name + "(Clone)";
-            if (parent != null) clone.transform.SetParent(parent, false);
-            if (position.HasValue) clone.transform.position = position.Value;
-            if (rotation.HasValue) clone.transform.rotation = rotation.Value;
             copier.Finish();
             clone.ActivateIfNeeded();
-            return original is Component ? copier.Map[original] : clone;
+            return (T)(original is Component ? copier.Map[original] : clone);
         }
 
         /// <summary>Gives a new script's null serialized fields the empty values Unity's serializer makes.</summary>
