@@ -12,10 +12,11 @@ public class AutoDestroy : MonoBehaviour, IPoolable
 	}
 	
     /// <summary>
-    /// The delay was captured in Start, before Update counted it down; PoolOnDestroy restores it.
+    /// Captures the delay so PoolOnDestroy can restore it after Update counted it down.
     /// </summary>
     public void PoolStart(bool firstTime)
     {
+        originalTime = time;
     }
 
     public void PoolAwake(bool firstTime)

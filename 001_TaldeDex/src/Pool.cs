@@ -21,6 +21,7 @@ public static class Pool
 
         if (go != null)
         {
+            go.transform.SetParent(null);
             go.SetActive(true);
             go.GetComponent<PoolHandler>().DoAwake(false);
             return go;

@@ -7,6 +7,7 @@ using UnityEngine;
 /// to check destruction of objects and poolable objects</para>
 /// <para>Do not use this class directly.</para>
 /// </summary>
+[DefaultExecutionOrder(-1000)]
 public class PoolHandler : MonoBehaviour
 {
     [HideInInspector]

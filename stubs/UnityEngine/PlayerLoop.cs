@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine: the player loop (not Unity's code). Runs the messages in Unity's
-// order: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, then the destroys that are due.
+// order: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, then the destroys that are due;
+// within each, the scripts in their execution order (DefaultExecutionOrder).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -15,6 +17,7 @@ namespace UnityEngine
         static readonly Dictionary<Coroutine, Func<bool>> waits = new Dictionary<Coroutine, Func<bool>>();
         static readonly List<(Object obj, float due)> pendingDestroys = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<Type, int> orders = new Dictionary<Type, int>();
         static float fixedAccumulator;
         static bool endOfFrame;
 
@@ -179,6 +182,18 @@ namespace UnityEngine
 
         // The frame
 
+        /// <summary>The components in script execution order; those of one order keep the order they were made in.</summary>
+        static Component[] Snapshot()
+        {
+            return components.OrderBy(c =>
+            {
+                var type = c.GetType();
+                if (!orders.TryGetValue(type, out var order))
+                    orders[type] = order = type.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0;
+                return order;
+            }).ToArray();
+        }
+
         static bool Runs(Component c) { return !c.destroyed && c.IsEnabledForLoop && c.gameObject.activeInHierarchy; }
 
         static void Each(string message, Component[] snapshot)
@@ -193,7 +208,7 @@ namespace UnityEngine
             Input.BeginFrame();
             endOfFrame = false;
 
-            foreach (var c in components.ToArray())
+            foreach (var c in Snapshot())
                 if (c is MonoBehaviour mb && !mb.started && mb.awoken && Runs(mb)) { mb.started = true; Send(mb, "Start", null); }
 
             fixedAccumulator += Time.deltaTime;
@@ -201,20 +216,20 @@ namespace UnityEngine
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Time.BeginFixedStep();
-                var snapshot = components.ToArray();
+                var snapshot = Snapshot();
                 Each("FixedUpdate", snapshot);
                 foreach (var c in snapshot) if (!(c is MonoBehaviour) && Runs(c)) c.EngineFixedUpdate(Time.fixedDeltaTime);
                 Time.EndFixedStep();
             }
 
-            var all = components.ToArray();
+            var all = Snapshot();
             foreach (var c in all)
                 if (c is MonoBehaviour mb && mb.started && Runs(mb)) Send(mb, "Update", null);
             foreach (var c in all) if (!(c is MonoBehaviour) && Runs(c)) c.EngineUpdate(Time.deltaTime);
             RunCoroutines();
-            foreach (var c in components.ToArray())
+            foreach (var c in Snapshot())
                 if (c is MonoBehaviour mb && mb.started && Runs(mb)) Send(mb, "LateUpdate", null);
-            Each("OnGUI", components.ToArray());
+            Each("OnGUI", Snapshot());
             endOfFrame = true;
             RunCoroutines();
 

@@ -15,21 +15,26 @@ public class PoolTests : SceneTest
     [Fact]
     public void InstantiateDestroyAndReuse()
     {
-        var prefab = Make("bird", typeof(Recorder));
+        var prefab = Make("bird", typeof(Recorder), typeof(Rigidbody));
+        Add<NoisyULMRigidbody>(prefab, ("initialNoiseRadius", 0f), ("noiseRadiusIncrementSpeed", 0f));
 
-        var go = Pool.Instantiate(prefab);
+        // PoolStart comes before the other scripts' first Update, so the bird flies from its spawn point.
+        var go = Pool.Instantiate(prefab, new Vector3(3, 4, 0), Quaternion.identity);
         Step();
         var recorder = go.GetComponent<Recorder>();
         Assert.Equal(new[] { "awake True", "start True" }, recorder.calls);
-        Assert.True(go.activeSelf);
+        Assert.Equal(new Vector3(3, 4, 0), go.transform.position);
 
+        go.transform.SetParent(Make("platform").transform);
         Pool.Destroy(go);
         Assert.False(go.activeSelf);
         Assert.Equal("destroy", recorder.calls[2]);
 
-        var again = Pool.Instantiate(prefab);
+        var again = Pool.Instantiate(prefab, new Vector3(-4, 6, 0), Quaternion.identity);
         Step();
         Assert.Same(go, again);
+        Assert.Null(go.transform.parent);
+        Assert.Equal(new Vector3(-4, 6, 0), go.transform.position);
         Assert.Equal(new[] { "awake False", "start False" }, recorder.calls.GetRange(3, 2));
         Assert.NotSame(go, Pool.Instantiate(prefab));
     }
