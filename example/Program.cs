@@ -67,6 +67,8 @@ static class Program
         camera.AddComponent<CameraBounds>();
         camera.transform.localPosition = new Vector3(0, 4, -20);
         Add<CameraController>(rig, ("zoomTransform", zoom.transform));
+        camera.SetActive(true);
+        zoom.SetActive(true);
         rig.SetActive(true);
 
         var spawns = Inactive("Spawns");
