@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A shot in flight: it raises OnBulletSpawn as it appears and OnBulletDeath as it goes (pooled or
-/// destroyed).
+/// A shot in flight: it raises OnBulletSpawn as it appears and, as it goes (pooled or destroyed), has
+/// the combo judge its death, then raises OnBulletDeath.
 /// </summary>
 public class Bullet : MonoBehaviour, IBulletDestroyReceiver
 {
@@ -22,6 +22,8 @@ public class Bullet : MonoBehaviour, IBulletDestroyReceiver
 
     void OnDisable()
     {
+        if (ComboController.Instance != null)
+            ComboController.Instance.EvaluateDeathBullet(this);
         GameEventDispatcher.BulletDeath(gameObject);
     }
 

@@ -41,19 +41,17 @@ public class ComboTests : SceneTest
     [Fact]
     public void ComboLossBulletDeathIsAMissUnlessIgnoredAndGameOverKeepsTheRatio()
     {
-        var go = Make("bullet");
-        var bullet = Add<Bullet>(go);
-        go.SetActive(true);
-        var safe = Add<Bullet>(Make("safe"), ("comboLoss", false));
+        var prefab = Make("bullet", typeof(Bullet));
+        var go = Pool.Instantiate(prefab);
 
         combo.Hit();
         combo.IgnoreMiss(go);
-        combo.EvaluateDeathBullet(bullet);
-        combo.EvaluateDeathBullet(safe);
+        Pool.Destroy(go);
+        Pool.Destroy(Pool.Instantiate(Add<Bullet>(Make("safe"), ("comboLoss", false)).gameObject));
         Assert.Empty(misses);
 
-        go.SetActive(false); // its death forgets the ignore, so the reused bullet counts again
-        combo.EvaluateDeathBullet(bullet);
+        // its death forgot the ignore, so the reused bullet counts again
+        Pool.Instantiate(prefab).GetComponent<Bullet>().DestroyBullet(false);
         Assert.Equal(new[] { 0 }, misses);
         Assert.Equal("sfx_misc_miss", AkSoundEngine.PostedEvents[^1].eventName);
 
