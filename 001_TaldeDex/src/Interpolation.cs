@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// One value moved over time by the InterpolationController: after delay seconds the function of
 /// the elapsed share of time (0 to 1) is applied each frame until the share reaches 1; onDone then
-/// runs. It stops early when its target is destroyed.
+/// runs. It stops early when its target is destroyed, or when a newer interpolation of its kind on its
+/// target takes over.
 /// </summary>
 public abstract class Interpolation
 {
@@ -14,6 +15,7 @@ public abstract class Interpolation
     float time;
     float delay;
     float elapsed;
+    internal bool replaced;
 
     protected void Init(Func<float, float> function, float time, float delay)
     {
@@ -21,6 +23,12 @@ public abstract class Interpolation
         this.time = time;
         this.delay = delay;
         elapsed = 0f;
+        InterpolationController.Instance.TakeOver(this);
+    }
+
+    internal bool SameKindAndTarget(Interpolation other)
+    {
+        return other.GetType() == GetType() && other.Target == Target;
     }
 
     protected abstract UnityEngine.Object Target { get; }
@@ -30,7 +38,7 @@ public abstract class Interpolation
     /// <summary>Advances by dt seconds; true once done.</summary>
     public bool Step(float dt)
     {
-        if (Target == null)
+        if (replaced || Target == null)
             return true;
 
         elapsed += dt;

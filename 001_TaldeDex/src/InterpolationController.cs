@@ -19,6 +19,14 @@ public class InterpolationController : Singleton<InterpolationController>
         return interpolation;
     }
 
+    /// <summary>The newer interpolation of a kind on a target takes over: the older ones are no longer applied.</summary>
+    public void TakeOver(Interpolation newer)
+    {
+        foreach (var older in running)
+            if (older != newer && older.SameKindAndTarget(newer))
+                older.replaced = true;
+    }
+
     void Update()
     {
         // Backwards, so one made by a finishing callback waits for the next frame.

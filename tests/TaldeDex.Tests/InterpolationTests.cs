@@ -34,6 +34,19 @@ public class InterpolationTests : SceneTest
     }
 
     [Fact]
+    public void ANewMoveOfATransformTakesOverMidSlide()
+    {
+        var genie = Make("genie").transform;
+        InterpolationController.CreateInterpolation<PositionInterpolation>().Init(genie, Vector3.zero, new Vector3(10, 0, 0), t => t, 1f, 0f, true, null);
+        Step(2, 0.25f);
+        InterpolationController.CreateInterpolation<PositionInterpolation>().Init(genie, genie.localPosition, new Vector3(5, 4, 0), t => t, 1f, 0f, true, null);
+        Step(1, 0.25f);
+        Assert.Equal(new Vector3(5, 1, 0), genie.localPosition);
+        Step(3, 0.25f);
+        Assert.Equal(new Vector3(5, 4, 0), genie.localPosition);
+    }
+
+    [Fact]
     public void BuildingNotificationSlidesAndIsRemoved()
     {
         var go = Make("notification");
