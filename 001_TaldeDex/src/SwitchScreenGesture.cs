@@ -54,10 +54,11 @@ public class SwitchScreenGesture : Singleton<SwitchScreenGesture>
 	private void Update()
 	{
 		// Pressing is cleared while locked, hidden or disabled, so a drag that began before then
-		// cannot finish a swipe.
+		// cannot finish a swipe, and a swipe completed before then does not hold back the next one.
 		if (Singleton<UIWidgetMaker>.Instance.IsScreenLocked() || !myScreenCanvas.IsVisible || !swipeActive)
 		{
 			pressed = false;
+			completed = false;
 			return;
 		}
 		if (Input.GetMouseButtonDown(0))

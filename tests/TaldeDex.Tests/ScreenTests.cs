@@ -138,6 +138,8 @@ public class ScreenTests : SceneTest
         Assert.Equal(second, Current);
         Drag(-200, 0.3f);
         Assert.Equal(first, Current);
+        Drag(200, 0.3f); // back on top, the first swipe works
+        Assert.Equal(second, Current);
     }
 
     [Fact]
