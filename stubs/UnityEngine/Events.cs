@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: UnityEvent and UnityAction (not Unity's code).
 // Persistent listeners (those a scene sets up; the host adds them with AddPersistentListener) are
-// copied by Instantiate and run first; listeners added with AddListener are not copied, as in Unity.
+// copied by Instantiate (bound to the copy of their target where it is in the copied hierarchy) and
+// run first; listeners added with AddListener are not copied, as in Unity.
 using System;
 using System.Collections.Generic;
 

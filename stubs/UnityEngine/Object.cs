@@ -155,7 +155,9 @@ namespace UnityEngine
             {
                 if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum) return value;
                 if (value is Object o) return Map.TryGetValue(o, out var mapped) ? mapped : o;
-                if (value is Delegate) return value;
+                // A listener on an object of the copied hierarchy is bound to that object's copy.
+                if (value is Delegate d)
+                    return d.Target is Object target && Map.TryGetValue(target, out var copied) ? Delegate.CreateDelegate(d.GetType(), copied, d.Method) : d;
                 if (value is Array array)
                 {
                     var copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);

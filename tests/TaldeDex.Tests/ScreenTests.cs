@@ -29,6 +29,9 @@ public class ScreenTests : SceneTest
     {
         var a = Prefab<LogScreen>("A");
         var b = Prefab<LogScreen>("B");
+        var back = EngineHost.CreateInactive("Back", a.transform).AddComponent<Button>();
+        back.onClick.AddPersistentListener(a.GoBack); // wired in the prefab to its own screen
+        back.gameObject.SetActive(true);
         var switched = new List<ScreenCanvas>();
         GameEventDispatcher.OnStartSwitchScreenCanvas += switched.Add;
         var sa = ScreenCanvas.AddScreen(a);
@@ -40,7 +43,7 @@ public class ScreenTests : SceneTest
         Assert.True(sb == null);
         Assert.Equal(a, Current);
         Assert.True(sa.IsVisible);
-        sa.GoBack();
+        sa.GetComponentInChildren<Button>().Click();
         Assert.Null(Current);
         Assert.Equal(new[] { a, b }, switched);
         Assert.Equal("A enter,A showE,A focus,A hide,A unfocus,B enter,B showE,B focus,"
