@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -22,7 +21,20 @@ namespace UnityEngine
         static bool endOfFrame;
 
         internal static void Register(GameObject go) { objects.Add(go); }
-        internal static void Register(Component c) { components.Add(c); }
+        /// <summary>Keeps the components in script execution order; those of one order stay in the order they were made in.</summary>
+        internal static void Register(Component c)
+        {
+            int order = Order(c.GetType());
+            components.Insert(components.FindLastIndex(other => Order(other.GetType()) <= order) + 1, c);
+        }
+
+        static int Order(Type type)
+        {
+            if (!orders.TryGetValue(type, out var order))
+                orders[type] = order = type.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0;
+            return order;
+        }
+
         internal static IEnumerable<Component> LiveComponents() { return components.FindAll(c => !c.destroyed); }
 
         static MethodInfo Find(Type type, string name)
@@ -182,18 +194,6 @@ namespace UnityEngine
 
         // The frame
 
-        /// <summary>The components in script execution order; those of one order keep the order they were made in.</summary>
-        static Component[] Snapshot()
-        {
-            return components.OrderBy(c =>
-            {
-                var type = c.GetType();
-                if (!orders.TryGetValue(type, out var order))
-                    orders[type] = order = type.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0;
-                return order;
-            }).ToArray();
-        }
-
         static bool Runs(Component c) { return !c.destroyed && c.IsEnabledForLoop && c.gameObject.activeInHierarchy; }
 
         static void Each(string message, Component[] snapshot)
@@ -208,7 +208,7 @@ namespace UnityEngine
             Input.BeginFrame();
             endOfFrame = false;
 
-            foreach (var c in Snapshot())
+            foreach (var c in components.ToArray())
                 if (c is MonoBehaviour mb && !mb.started && mb.awoken && Runs(mb)) { mb.started = true; Send(mb, "Start", null); }
 
             fixedAccumulator += Time.deltaTime;
@@ -216,20 +216,20 @@ namespace UnityEngine
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 Time.BeginFixedStep();
-                var snapshot = Snapshot();
+                var snapshot = components.ToArray();
                 Each("FixedUpdate", snapshot);
                 foreach (var c in snapshot) if (!(c is MonoBehaviour) && Runs(c)) c.EngineFixedUpdate(Time.fixedDeltaTime);
                 Time.EndFixedStep();
             }
 
-            var all = Snapshot();
+            var all = components.ToArray();
             foreach (var c in all)
                 if (c is MonoBehaviour mb && mb.started && Runs(mb)) Send(mb, "Update", null);
             foreach (var c in all) if (!(c is MonoBehaviour) && Runs(c)) c.EngineUpdate(Time.deltaTime);
             RunCoroutines();
-            foreach (var c in Snapshot())
+            foreach (var c in components.ToArray())
                 if (c is MonoBehaviour mb && mb.started && Runs(mb)) Send(mb, "LateUpdate", null);
-            Each("OnGUI", Snapshot());
+            Each("OnGUI", components.ToArray());
             endOfFrame = true;
             RunCoroutines();
 
