@@ -89,9 +89,8 @@ public class Area3D {
 	}
 
 	public Vector3 GetRndPointToLeft(float x, System.Random rnd = null) {
-		// The offset is taken from position, not the pivoted center, so with a nonzero pivot the
-		// split point moves by pivot times size.
-		x -= position.x;
+		// The offset is taken from the pivoted center, around which the point is placed.
+		x -= PositionWithPivot.x;
 		// Clamped so the range never starts before the left edge.
 		if(x < -size.x/2.0f) {
 			x = -size.x/2.0f;
@@ -102,7 +101,7 @@ public class Area3D {
 	}
 
 	public Vector3 GetRndPointToRight(float x, System.Random rnd = null) {
-		x -= position.x;
+		x -= PositionWithPivot.x;
 		// Clamped so the range never ends beyond the right edge.
 		if(x > size.x/2.0f) {
 			x = size.x/2.0f;

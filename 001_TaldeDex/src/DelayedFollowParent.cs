@@ -15,7 +15,7 @@ public class DelayedFollowParent : MonoBehaviour, IPoolable {
 	}
 
 	void Start () {
-		prevoiusPositions = transform.parent.localPosition;
+		prevoiusPositions = parent.localPosition;
 	}
 
 	public void PoolAwake(bool firstTime){

@@ -22,12 +22,12 @@ public class Flippable : MonoBehaviour {
 	public void SetDirection(float dir){
 		// Zero has no sign, so the current facing is kept.
 		if(dir == 0)return;
+		float prevDir = currentDir == -1 ? -1 : 1;
 		currentDir = Mathf.Sign(dir);
 		for(int i = 0; i < spriteRenderer.Length; i++){
 			spriteRenderer[i].flipX = currentDir == -1;
-            // Multiplying by -1 mirrors child offsets; calling this twice with -1 toggles them
-            // back to the original side.
-            spriteRenderer[i].transform.localPosition = new Vector3(spriteRenderer[i].transform.localPosition.x*currentDir, spriteRenderer[i].transform.localPosition.y, spriteRenderer[i].transform.localPosition.z);
+            // Child offsets are mirrored only when the facing changes, so repeated calls keep them.
+            spriteRenderer[i].transform.localPosition = new Vector3(spriteRenderer[i].transform.localPosition.x*currentDir*prevDir, spriteRenderer[i].transform.localPosition.y, spriteRenderer[i].transform.localPosition.z);
 		}
 	}
 	

@@ -63,13 +63,13 @@ public class FourierMove : BaseMove, IPoolable
 
         // Frequencies are divided by depth, e.g. depth 4 and a draw of 2 gives 0.5. Phases span 0
         // to 2π.
-        for (int i = 0; i < randomDepth.x; i++)
+        for (int i = 0; i < xParams.Length; i++)
         {
             xParams[i].x = Random.Range(randomMinFreq.x, randomMaxFreq.x) / randomDepth.x;
             xParams[i].y = Random.value * Mathf.PI * 2;
         }
 
-        for (int i = 0; i < randomDepth.y; i++)
+        for (int i = 0; i < yParams.Length; i++)
         {
             yParams[i].x = Random.Range(randomMinFreq.y, randomMaxFreq.y) / randomDepth.y;
             yParams[i].y = Random.value * Mathf.PI * 2;

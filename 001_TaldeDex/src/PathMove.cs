@@ -38,9 +38,7 @@ public class PathMove : BaseMove {
 			}
 		}
 
-		// Uses Time.deltaTime rather than the deltaTime argument, so blending and any scaled step
-		// passed in do not affect this move.
-		velocity = currentDir * Time.deltaTime * speed;
+		velocity = currentDir * deltaTime * speed;
 
 		if (Application.isEditor) {
 			Debug.DrawLine (this.transform.position, this.transform.position +currentDir, Color.green);

@@ -16,12 +16,11 @@ public class PlatformDetect
     /// <returns>true if current platform equals parameter platform</returns>
     public static bool IsPlatform(RuntimePlatform platform)
     {
-        // Android is always reported as current, whatever Application.platform is.
+        // Android, like every other platform, is current only when Application.platform is it.
         if (platform == RuntimePlatform.Android)
-            return true;
+            return Application.platform == RuntimePlatform.Android;
         
-        // Only reached for non-Android platforms, which are compared against the running platform
-        // directly.
+        // Non-Android platforms are compared against the running platform directly.
         return platform.Equals(Application.platform);
     }
 }

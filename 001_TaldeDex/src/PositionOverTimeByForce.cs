@@ -35,8 +35,8 @@ public class PositionOverTimeByForce : BaseMove, ITargetableMove {
 		initialPosition = transform.position;
 		currentPosition = initialPosition;
 
-		// Duration is distance over Speed; a target equal to the start gives zero duration and t
-		// becomes NaN or infinite.
+		// Duration is distance over Speed; a target equal to the start gives zero duration, and
+		// the curves are then taken at their end.
 		duration = Vector3.Distance(initialPosition, targetPosition) / Speed;
 		timer = 0;
 	}
@@ -45,7 +45,7 @@ public class PositionOverTimeByForce : BaseMove, ITargetableMove {
 		// Time advances only by the unblended share, so at blending 1 the curve stays put.
 		timer += deltaTime * (1 - blending);
 
-		float t = timer / duration;
+		float t = duration != 0 ? timer / duration : 1;
 		Vector3 nCp = new Vector3(posX.Evaluate(t), posY.Evaluate(t), posZ.Evaluate(t));
 
 		currentPosition = new Vector3(

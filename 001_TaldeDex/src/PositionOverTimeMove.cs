@@ -35,6 +35,13 @@ public class PositionOverTimeMove : BaseMove, ITargetableMove {
 
 	private Vector3 dev = Vector3.zero;
 
+	private Vector3 relativeTarget;
+
+	public override void Awake() {
+		base.Awake();
+		relativeTarget = targetPosition;
+	}
+
 	public override void OnActivated() {
 		initialPosition = transform.position;
 		prevPosition = initialPosition;
@@ -47,9 +54,8 @@ public class PositionOverTimeMove : BaseMove, ITargetableMove {
 		dev = Vector3.zero;
 
 		if(relative) {
-			// Relative targets are turned into world positions here, so activating again without a
-			// new target adds the offset once more.
-			targetPosition = transform.position + targetPosition;
+			// The relative target, kept apart, is turned into a world position from here.
+			targetPosition = transform.position + relativeTarget;
 		}
 	}
 
@@ -118,6 +124,7 @@ public class PositionOverTimeMove : BaseMove, ITargetableMove {
 		prevPosition = initialPosition;
 
 		if(relative) {
+			relativeTarget = position;
 			targetPosition = transform.position + position;
 		} else {
 			targetPosition = position;

@@ -140,20 +140,20 @@ public class MotionTests : SceneTest
     {
         var go = Make("area");
         go.transform.position = new Vector3(10, 5, 0);
-        var area = Add<EnemiesFlightArea>(go, ("gameArea", new Area3D { size = new Vector3(8, 4, 2) }));
+        var area = Add<EnemiesFlightArea>(go, ("gameArea", new Area3D { size = new Vector3(8, 4, 2), pivot = new Vector3(0.5f, 0, 0) }));
         go.SetActive(true);
         var rnd = new System.Random(3);
 
         for (int i = 0; i < 50; i++)
         {
             Assert.True(area.Contains(area.GetRndAreaPosition(rnd)));
-            var left = area.GetRndAreaPositionToLeft(11f, rnd);
-            Assert.True(area.Contains(left) && left.x <= 11f);
-            var right = area.GetRndAreaPositionToRight(11f, rnd);
-            Assert.True(area.Contains(right) && right.x >= 11f);
+            var left = area.GetRndAreaPositionToLeft(15f, rnd);
+            Assert.True(area.Contains(left) && left.x <= 15f);
+            var right = area.GetRndAreaPositionToRight(15f, rnd);
+            Assert.True(area.Contains(right) && right.x >= 15f);
             Assert.True(area.Contains(area.GetRndAreaPositionToLeft(-50f, rnd)));
         }
-        Assert.False(area.Contains(new Vector2(14.5f, 5f)));
+        Assert.False(area.Contains(new Vector2(18.5f, 5f)));
         Assert.Same(area, EnemiesFlightArea.Instance);
     }
 }

@@ -51,12 +51,19 @@ public class MoverTests : SceneTest
         Set<CircularMove>(circle, ("anglePiMultiplier", 1f));
         var fourier = Enemy(1, With<FourierMove>());
         Set<FourierMove>(fourier, ("speed", 1f), ("scale", Vector2.one), ("xParams", new[] { new Vector2(1, 0) }), ("yParams", new Vector2[0]));
-        GameObject a = Spawn(uam), p = Spawn(path), c = Spawn(circle), f = Spawn(fourier);
+        var random = Enemy(1, With<FourierMove>());
+        Set<FourierMove>(random, ("randomized", true), ("randomDepth", new Vector2(1.2f, 2.4f)));
+        GameObject a = Spawn(uam), p = Spawn(path), c = Spawn(circle), f = Spawn(fourier), e = Spawn(Enemy(1, With<EscapeMove>()), 1);
+        Spawn(random);
 
         RunFor(1);
         Near(2, 0, a, 0.05f);
         var wander = f.transform.position;
+        // Escaping from the right goes left, however often the move starts there.
+        Assert.True(e.transform.position.x < 1);
+        e.GetComponent<Mover>().ResetMoverToPosition(Vector3.right);
         RunFor(3);
+        Assert.True(e.transform.position.x < 1);
         Vector3 pathEnd = p.transform.position, circleEnd = c.transform.position;
         Near(1, 1, p, 0.2f);
         Near(2, 0, c);
@@ -79,14 +86,16 @@ public class MoverTests : SceneTest
         Set<PositionOverTimeMove>(byTime, ("posX", line), ("posY", line));
         var byDistance = Enemy(1, With<VelocityOverDistanceMove>(typeof(TargetedMoveObjective)));
         Set<VelocityOverDistanceMove>(byDistance, ("velocity", new AnimationCurve(new Keyframe(0, 1))));
+        var relative = Enemy(1, With<PositionOverTimeMove>(typeof(TargetedMoveObjective)));
+        Set<PositionOverTimeMove>(relative, ("posX", line), ("posY", line)).relative = true;
 
-        foreach (var prefab in new[] { byTime, byDistance })
+        foreach (var prefab in new[] { byTime, byDistance, relative })
         {
             Set<Mover>(prefab, ("startObjective", null), ("speed", 2f));
-            var enemy = Spawn(prefab);
+            var enemy = Spawn(prefab, 1);
             var calls = 0;
             var objective = enemy.GetComponentInChildren<TargetedMoveObjective>();
-            objective.SetTargetPosition(new Vector3(2, 1, 0), () => calls++);
+            objective.SetTargetPosition(prefab == relative ? Vector3.one : new Vector3(2, 1, 0), () => calls++);
             objective.Activate();
             RunFor(0.5f);
             Assert.Equal(0, calls);

@@ -33,6 +33,8 @@ public class PlatformTests : SceneTest
         Assert.True(androidOnly.activeSelf);
         Assert.Null(button.GetComponent<Button>().spriteState.highlightedSprite);
         Assert.Same(hover, button.GetComponent<Button>().spriteState.pressedSprite);
+        EngineHost.SetPlatform(RuntimePlatform.IPhonePlayer);
+        Assert.False(androidOnly.GetComponent<ActivatedPerPlatform>().CheckActivated());
     }
 
     [Theory]

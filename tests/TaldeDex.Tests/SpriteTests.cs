@@ -35,6 +35,9 @@ public class SpriteTests : SceneTest
         bird.transform.position += Vector3.up;
         Step();
         Assert.True(renderers[0].flipX);
+        bird.transform.position += Vector3.left;
+        Step();
+        Assert.Equal(-0.5f, wing.transform.localPosition.x, 4);
 
         bird.transform.position += Vector3.right;
         Step();
