@@ -84,8 +84,7 @@ public class Area3D {
 	}
 
 	public Vector3 GetRndPoint(System.Random rnd = null) {
-		Vector3 result = PositionWithPivot + new Vector3(Utils.RndRange(-size.x/2.0f, size.x/2.0f, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
-		return result;
+		return PositionWithPivot + new Vector3(Utils.RndRange(-size.x/2.0f, size.x/2.0f, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
 	}
 
 	public Vector3 GetRndPointToLeft(float x, System.Random rnd = null) {
@@ -96,8 +95,7 @@ public class Area3D {
 			x = -size.x/2.0f;
 		}
 		// Example: size.x 4, pivot 0, x 1 gives x between -2 and 1 around the center.
-		Vector3 result = PositionWithPivot + new Vector3(Utils.RndRange(-size.x/2.0f, x, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
-		return result;
+		return PositionWithPivot + new Vector3(Utils.RndRange(-size.x/2.0f, x, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
 	}
 
 	public Vector3 GetRndPointToRight(float x, System.Random rnd = null) {
@@ -106,8 +104,7 @@ public class Area3D {
 		if(x > size.x/2.0f) {
 			x = size.x/2.0f;
 		}
-		Vector3 result = PositionWithPivot + new Vector3(Utils.RndRange(x, size.x/2.0f, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
-		return result;
+		return PositionWithPivot + new Vector3(Utils.RndRange(x, size.x/2.0f, rnd) , Utils.RndRange(-size.y/2.0f, size.y/2.0f, rnd) , Utils.RndRange(-size.z/2.0f, size.z/2.0f, rnd));
 	}
 
 	public void OnDrawGizmosSelected() {

@@ -124,14 +124,14 @@ public class ComboController : Singleton<ComboController>
 		// give 0.75.
 		if(hits+misses > 0)
 		{
-			ratio = (float)hits/(float)(hits+misses);
+			ratio = (float)hits/(hits+misses);
 		}
 		return ratio;
 	}
 
 	float PartialHitRatio()
 	{
-		return (float)partialHits/(float)(partialHits+partialMisses);
+		return (float)partialHits/(partialHits+partialMisses);
 	}
 
     public void IgnoreMiss(GameObject go)

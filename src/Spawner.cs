@@ -105,7 +105,6 @@ public class Spawner
     {
 
         this.template = toSpawn;
-        Vector3 pos=position;
         Vector3 rot = spawner ? spawner.transform.eulerAngles : Vector3.zero;
         // The given position is kept; only rotation follows the parent.
         if (parent)
@@ -113,7 +112,7 @@ public class Spawner
             rot = parent.eulerAngles;
         }
 
-        return InternalSpawn(pos, rot, parent);
+        return InternalSpawn(position, rot, parent);
     }
 
     /// <summary>

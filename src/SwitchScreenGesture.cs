@@ -47,7 +47,7 @@ public class SwitchScreenGesture : Singleton<SwitchScreenGesture>
 		base.Awake();
 		myScreenCanvas = GetComponent<ScreenCanvas>();
 		// The threshold is a tenth of the shorter screen side, e.g. 1920x1080 gives 108 pixels.
-		minDragDistance = Mathf.Min((float)Screen.width / 10f, (float)Screen.height / 10f);
+		minDragDistance = Mathf.Min(Screen.width / 10f, Screen.height / 10f);
 		Reset();
 	}
 
