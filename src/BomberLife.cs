@@ -64,20 +64,20 @@ public class BomberLife : BirdLife
 		// Picks the entry with the smallest threshold still at or above current health; the first
 		// entry is the fallback when health is above every threshold.
 		if (health > 0f) {
-			HealthSpriteRadio hs = null;
-			foreach (HealthSpriteRadio aux in sizes) {
-				if (hs == null) {
-					hs = aux;
-				} else if (health <= aux.health) {
-					if (aux.health - health < hs.health - health) {
-						hs = aux;
+			HealthSpriteRadio chosen = null;
+			foreach (HealthSpriteRadio size in sizes) {
+				if (chosen == null) {
+					chosen = size;
+				} else if (health <= size.health) {
+					if (size.health - health < chosen.health - health) {
+						chosen = size;
 					}
 				}
 			}
 
-			if (hs != null) {
-				SetAnimationClip (hs.idleClip);
-				capsuleCollider.radius = hs.radio;
+			if (chosen != null) {
+				SetAnimationClip (chosen.idleClip);
+				capsuleCollider.radius = chosen.radio;
 			}
 		}
 	}

@@ -4,7 +4,7 @@ public class CloudAvatarStock : MonoBehaviour
 {
 
 	private Vector3 origin, destination;
-	private float totalTime = 0.6f, duration = 0f;
+	private float totalTime = 0.6f, elapsed = 0f;
 	
 	[SerializeField]
 	private Vector3 offSet;
@@ -16,17 +16,17 @@ public class CloudAvatarStock : MonoBehaviour
 	
 	private void Update()
 	{
-		duration += Time.deltaTime;
+		elapsed += Time.deltaTime;
 		// Progress runs from 0 to 1 over totalTime, e.g. 0.3 s of 0.6 s gives 0.5.
-		float linearTime = (duration/totalTime);
+		float linearTime = (elapsed/totalTime);
 
 		// The arc height is the curve value times offSet.y added to the straight path.
 		transform.position = Vector3.Lerp(origin, destination, linearTime) + new Vector3(0f, yCurve.Evaluate(linearTime)*offSet.y, 0f);
 
-		if (duration > totalTime) 
+		if (elapsed > totalTime) 
 		{
 			// Reset so a pooled reuse starts its arc afresh.
-			duration = 0f;
+			elapsed = 0f;
 			Pool.Destroy(gameObject);
 		}
 	}

@@ -5,12 +5,12 @@ public class CloudsMng : MonoBehaviour
 	public Transform AreaReference;
 	public Area3D Area;
 
-		Transform[] childs;
+		Transform[] children;
 
 	void Start()
 	{
 		// This also returns this object's own transform, which CheckChildPosition skips.
-		childs = GetComponentsInChildren<Transform> ();
+		children = GetComponentsInChildren<Transform> ();
 	}
 
 	void LateUpdate () 
@@ -18,7 +18,7 @@ public class CloudsMng : MonoBehaviour
 		// The area follows the reference each frame before the children are wrapped against it.
 		Area.position = AreaReference.position;
 		
-		foreach(var child in childs)
+		foreach(var child in children)
 			CheckChildPosition (child);
 	}
 

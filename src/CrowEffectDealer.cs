@@ -12,11 +12,11 @@ public class CrowEffectDealer : EffectDealer {
 		// hit counts and no death follows.
 		if (freeze != null && freeze.IsEnabled() && freeze.IsFreezed() && freeze.ReceiveOtherEffectDealer(this))
 			return true;
-		ICrowReceiver _crow = go.GetComponent<ICrowReceiver>();
-		if (_crow != null) {
+		ICrowReceiver crow = go.GetComponent<ICrowReceiver>();
+		if (crow != null) {
 			Sprite sprite = null;
 			// Die also hands back the crow's sprite, which becomes the vortex's center image.
-			if (_crow.Die(true, out sprite)) {
+			if (crow.Die(true, out sprite)) {
 				dealersController.effectChain.kills++;
 				res = true;
 				dealersController.MakeKillLabel(this.gameObject);

@@ -6,7 +6,7 @@ public class DelayedFollowParent : MonoBehaviour, IPoolable {
 	private float delay;
 	[SerializeField]
 	private Transform parent;	
-	private Vector3 prevoiusPositions;
+	private Vector3 previousPosition;
 
 	void Awake(){
 		if(parent == null){
@@ -15,7 +15,7 @@ public class DelayedFollowParent : MonoBehaviour, IPoolable {
 	}
 
 	void Start () {
-		prevoiusPositions = parent.localPosition;
+		previousPosition = parent.localPosition;
 	}
 
 	public void PoolAwake(bool firstTime){
@@ -23,7 +23,7 @@ public class DelayedFollowParent : MonoBehaviour, IPoolable {
 
 	public void PoolStart(bool firstTime){
 		// Reset so the first pooled frame does not lag by the jump since last use.
-		prevoiusPositions = parent.localPosition;
+		previousPosition = parent.localPosition;
 	}
 
 	public void PoolOnDestroy(){
@@ -32,8 +32,8 @@ public class DelayedFollowParent : MonoBehaviour, IPoolable {
 	void Update () {
 			// Offset has fixed length delay, opposite the parent's last move; zero when the parent
 			// stood still this frame.
-			Vector3 fakePosition = (parent.localPosition - prevoiusPositions).normalized*delay;
-			prevoiusPositions = parent.localPosition;
+			Vector3 fakePosition = (parent.localPosition - previousPosition).normalized*delay;
+			previousPosition = parent.localPosition;
 			transform.localPosition = - fakePosition;
 	}
 }

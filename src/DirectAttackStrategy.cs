@@ -16,7 +16,7 @@ public class DirectAttackStrategy : BaseStrategy {
 	private float visualSpeed = 1;
 	
 	void Start() {
-		// A child class's Abort raises this value by 1.2 to fly away faster.
+		// Abort raises this value by 1.2 to fly away faster.
 		GetComponent<Animator>().SetFloat("VisualSpeed",visualSpeed);
 		if(targetAvatar == null) {
 			targetAvatar = GetRandomAvatar();
@@ -55,10 +55,10 @@ public class DirectAttackStrategy : BaseStrategy {
 	/// </param>
 	public void SetMovementClip(TargetedMoveObjective objective, Vector3 avatarPos) {
 		animatedObjective = objective;
-		AvatarCapturer capIn = GetComponentInChildren<AvatarCapturer>();
-		if(capIn) {
+		AvatarCapturer capturer = GetComponentInChildren<AvatarCapturer>();
+		if(capturer) {
 			// Shifts the target so the capture point, not the object origin, lands on the avatar.
-			avatarPos -= capIn.captureOffset;
+			avatarPos -= capturer.captureOffset;
 		}
 		animatedObjective.SetTargetPosition(avatarPos);
 		animatedObjective.Activate(-1);

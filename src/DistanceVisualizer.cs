@@ -28,8 +28,8 @@ public class DistanceVisualizer : MonoBehaviour
             Rect rect = new Rect();
             // Width grows with the screen position of the offset vector, not with the distance
             // from the camera.
-            float distFromCamera = Camera.main.WorldToScreenPoint(to.position - from.position).magnitude;
-            rect.width = distFromCamera * 0.1f;
+            float offsetScreenLength = Camera.main.WorldToScreenPoint(to.position - from.position).magnitude;
+            rect.width = offsetScreenLength * 0.1f;
             rect.height = rect.width;
 
             Vector3 center = Camera.main.WorldToScreenPoint(centerWorldPos);

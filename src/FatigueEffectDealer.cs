@@ -10,10 +10,10 @@ public class FatigueEffectDealer : EffectDealer {
 	protected override bool DealEffect(GameObject go) {
 		bool res = false;
 		// Fatigue goes to each enabled receiver; disabled ones do not make the hit count.
-		foreach (IFatigueReceiver ihungerReceiver in go.GetComponents<IFatigueReceiver>()) {
-			if (!ihungerReceiver.IsEnabled())
+		foreach (IFatigueReceiver fatigueReceiver in go.GetComponents<IFatigueReceiver>()) {
+			if (!fatigueReceiver.IsEnabled())
 				continue;
-			ihungerReceiver.TakeFatigue(fatigueAmount);
+			fatigueReceiver.TakeFatigue(fatigueAmount);
 			res = true;
 		}
 		return res;

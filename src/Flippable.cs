@@ -7,13 +7,13 @@ public class Flippable : MonoBehaviour {
 		Right = 1
 	}
 	private float currentDir;	
-	private SpriteRenderer[] _spriteRenderer;
-	private SpriteRenderer[] spriteRenderer{
+	private SpriteRenderer[] _spriteRenderers;
+	private SpriteRenderer[] spriteRenderers{
 		get{
-			if(_spriteRenderer == null){
-				_spriteRenderer = GetComponentsInChildren<SpriteRenderer>(true);
+			if(_spriteRenderers == null){
+				_spriteRenderers = GetComponentsInChildren<SpriteRenderer>(true);
 			}
-			return _spriteRenderer;
+			return _spriteRenderers;
 		}		
 	}
 	
@@ -24,10 +24,10 @@ public class Flippable : MonoBehaviour {
 		if(dir == 0)return;
 		float prevDir = currentDir == -1 ? -1 : 1;
 		currentDir = Mathf.Sign(dir);
-		for(int i = 0; i < spriteRenderer.Length; i++){
-			spriteRenderer[i].flipX = currentDir == -1;
+		for(int i = 0; i < spriteRenderers.Length; i++){
+			spriteRenderers[i].flipX = currentDir == -1;
             // Child offsets are mirrored only when the facing changes, so repeated calls keep them.
-            spriteRenderer[i].transform.localPosition = new Vector3(spriteRenderer[i].transform.localPosition.x*currentDir*prevDir, spriteRenderer[i].transform.localPosition.y, spriteRenderer[i].transform.localPosition.z);
+            spriteRenderers[i].transform.localPosition = new Vector3(spriteRenderers[i].transform.localPosition.x*currentDir*prevDir, spriteRenderers[i].transform.localPosition.y, spriteRenderers[i].transform.localPosition.z);
 		}
 	}
 	

@@ -11,24 +11,24 @@ public class FlyAwayMove : VelocityOverTimeMove, IRandomizer
     {
         // Picks a direction 22.5° to 67.5° above the right axis, then mirrors x to match the
         // mover's facing.
-        Vector3 tmpOr = Vector3.RotateTowards(Vector3.right, Vector3.up, 22.5f * Mathf.Deg2Rad, 0);
-        tmpOr = Vector3.RotateTowards(tmpOr, Vector3.up, (float)random.NextDouble() * Mathf.PI / 4, 0);
+        Vector3 flyDirection = Vector3.RotateTowards(Vector3.right, Vector3.up, 22.5f * Mathf.Deg2Rad, 0);
+        flyDirection = Vector3.RotateTowards(flyDirection, Vector3.up, (float)random.NextDouble() * Mathf.PI / 4, 0);
 
         Vector3 dir = GetComponentInParent<Mover>().Direction;
 
-        if (Mathf.Sign(tmpOr.x) != Mathf.Sign(dir.x))
+        if (Mathf.Sign(flyDirection.x) != Mathf.Sign(dir.x))
         {
-            tmpOr.x *= -1;
+            flyDirection.x *= -1;
         }
 
         // Magnitude in zVelRndRange with a random sign; like the angle, drawn from the seedable
         // generator so SetSeed makes it repeatable.
-        float _rndZ = (zVelRndRange[0] + (zVelRndRange[1] - zVelRndRange[0]) * (float)random.NextDouble()) * Mathf.Sign((float)random.NextDouble() - .5f);
+        float zVelocity = (zVelRndRange[0] + (zVelRndRange[1] - zVelRndRange[0]) * (float)random.NextDouble()) * Mathf.Sign((float)random.NextDouble() - .5f);
 
         // Equal min and max make each velocity constant rather than random.
-        velX.range = new Vector2(tmpOr.x, tmpOr.x);
-        velY.range = new Vector2(tmpOr.y, tmpOr.y);
-        velZ.range = new Vector2(_rndZ, _rndZ);
+        velX.range = new Vector2(flyDirection.x, flyDirection.x);
+        velY.range = new Vector2(flyDirection.y, flyDirection.y);
+        velZ.range = new Vector2(zVelocity, zVelocity);
         base.OnActivated();
     }
 

@@ -17,7 +17,7 @@ public class GenieBuildingNotification : MonoBehaviour {
 		InterpolationController.CreateInterpolation<PositionInterpolation>().Init(transform, from, to, InterpolationFunctions.CustomInterpolationFunction(interpolationCurve), interpolationTime, 0, true, null);
 		
 		// Removes the object after the same duration as the move.
-		AutoDestroy ude = gameObject.AddComponent<AutoDestroy>();
-		ude.time = interpolationTime;
+		AutoDestroy autoDestroy = gameObject.AddComponent<AutoDestroy>();
+		autoDestroy.time = interpolationTime;
 	}
 }

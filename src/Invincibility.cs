@@ -15,8 +15,8 @@ public class Invincibility : MonoBehaviour {
 	/// Any one enabled, invincible component on the object is enough.
 	/// </summary>
 	public static bool IsInvincible(GameObject obj){
-		Invincibility[] invencibilities = obj.GetComponents<Invincibility>();
-		foreach(Invincibility i in invencibilities){
+		Invincibility[] invincibilities = obj.GetComponents<Invincibility>();
+		foreach(Invincibility i in invincibilities){
 			if(i.IsInvincible())
 				return true;
 		}

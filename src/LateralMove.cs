@@ -16,7 +16,7 @@ public class LateralMove : BaseMove
     private float timer;
 
     public Vector3 starterPosition = Vector3.zero;
-    Vector3 current = Vector3.zero;
+    Vector3 nextPoint = Vector3.zero;
     Vector3 iniPos = Vector3.zero;
 
 
@@ -30,7 +30,7 @@ public class LateralMove : BaseMove
             timer += deltaTime;
             // Returns the offset from the current position to the lerped point, so outside pushes
             // are corrected toward the path.
-            displacement = Vector3.Lerp(iniPos, current, timer / duration) - transform.position;
+            displacement = Vector3.Lerp(iniPos, nextPoint, timer / duration) - transform.position;
         }
         else
         {
@@ -54,14 +54,14 @@ public class LateralMove : BaseMove
 
         iniPos = transform.position;
 
-        current.x = transform.position.x + dir * Random.Range(horizontalAmplitudeRange[0], horizontalAmplitudeRange[1]);
+        nextPoint.x = transform.position.x + dir * Random.Range(horizontalAmplitudeRange[0], horizontalAmplitudeRange[1]);
         // Alternates vertically around the first y: a point below starterPosition goes above it
         // and vice versa; when exactly level, Sign gives 1 so it goes up.
-        current.y = starterPosition.y + Random.Range(verticalAmplitudeRange[0], verticalAmplitudeRange[1]) * Mathf.Sign(starterPosition.y - transform.position.y);
+        nextPoint.y = starterPosition.y + Random.Range(verticalAmplitudeRange[0], verticalAmplitudeRange[1]) * Mathf.Sign(starterPosition.y - transform.position.y);
 
         // Duration is distance over effective speed, e.g. 5 units at speed 1 and factor 2 lasts
         // 2.5 s.
-        duration = (Vector3.Distance(transform.position, current) / (speed * mover.GetSpeedFactor()));
+        duration = (Vector3.Distance(transform.position, nextPoint) / (speed * mover.GetSpeedFactor()));
         timer = 0;
     }
     void OnDrawGizmosSelected()
@@ -69,6 +69,6 @@ public class LateralMove : BaseMove
         Gizmos.color = Color.yellow;
         Gizmos.DrawLine(new Vector3(-20, starterPosition.y, 0), new Vector3(20, starterPosition.y, 0));
 
-        Gizmos.DrawLine(transform.position, current);
+        Gizmos.DrawLine(transform.position, nextPoint);
     }
 }

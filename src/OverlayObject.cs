@@ -33,10 +33,10 @@ public class OverlayObject : MonoBehaviour, IPoolable {
 			data[i].sortingOrder = sRends[i].sortingOrder;
 			// Folds layer and order into one order on the overlay layer, so 100 orders per layer
 			// keep the original stacking if orders stay between 0 and 99.
-			int layer = SortingLayer.GetLayerValueFromID(sRends[i].sortingLayerID) * 100 + sRends[i].sortingOrder;
+			int overlayOrder = SortingLayer.GetLayerValueFromID(sRends[i].sortingLayerID) * 100 + sRends[i].sortingOrder;
 
 			sRends[i].sortingLayerID = overlayScreen.GetSortingLayerID();
-			sRends[i].sortingOrder = layer;
+			sRends[i].sortingOrder = overlayOrder;
 		}
 	}
 

@@ -9,10 +9,10 @@ public class PoopEffectDealer : EffectDealer {
 	protected override bool DealEffect(GameObject go) {
 		bool res = false;
 		// Each enabled receiver gets the full poopAmount, five by default.
-		foreach (IPoopReceiver ihungerReceiver in go.GetComponents<IPoopReceiver>()) {
-			if (!ihungerReceiver.IsEnabled())
+		foreach (IPoopReceiver poopReceiver in go.GetComponents<IPoopReceiver>()) {
+			if (!poopReceiver.IsEnabled())
 				continue;
-			ihungerReceiver.ReceivePoop(poopAmount);
+			poopReceiver.ReceivePoop(poopAmount);
 			res = true;
 		}
 		return res;

@@ -46,12 +46,12 @@ public class PositionOverTimeByForce : BaseMove, ITargetableMove {
 		timer += deltaTime * (1 - blending);
 
 		float t = duration != 0 ? timer / duration : 1;
-		Vector3 nCp = new Vector3(posX.Evaluate(t), posY.Evaluate(t), posZ.Evaluate(t));
+		Vector3 curveProgress = new Vector3(posX.Evaluate(t), posY.Evaluate(t), posZ.Evaluate(t));
 
 		currentPosition = new Vector3(
-			Mathf.LerpUnclamped(initialPosition.x, targetPosition.x, nCp.x), 
-			Mathf.LerpUnclamped(initialPosition.y, targetPosition.y, nCp.y),
-			Mathf.LerpUnclamped(initialPosition.z, targetPosition.z, nCp.z));
+			Mathf.LerpUnclamped(initialPosition.x, targetPosition.x, curveProgress.x), 
+			Mathf.LerpUnclamped(initialPosition.y, targetPosition.y, curveProgress.y),
+			Mathf.LerpUnclamped(initialPosition.z, targetPosition.z, curveProgress.z));
 
 		// Speed scales from a tenth of Speed up to full Speed as the curve point gets 0.1 units
 		// away; Lerp clamps, so beyond 0.1 it stays at Speed.

@@ -79,12 +79,12 @@ public class PositionOverTimeMove : BaseMove, ITargetableMove {
 
 		float t = timer / duration;
 
-		Vector3 nCp = new Vector3(posX.Evaluate(t), posY.Evaluate(t), posZ.Evaluate(t));
+		Vector3 curveProgress = new Vector3(posX.Evaluate(t), posY.Evaluate(t), posZ.Evaluate(t));
 
 		currPosition = new Vector3(
-			Mathf.LerpUnclamped(auxIniPos.x, auxTargPos.x, nCp.x), 
-			Mathf.LerpUnclamped(auxIniPos.y, auxTargPos.y, nCp.y),
-			Mathf.LerpUnclamped(auxIniPos.z, auxTargPos.z, nCp.z));
+			Mathf.LerpUnclamped(auxIniPos.x, auxTargPos.x, curveProgress.x), 
+			Mathf.LerpUnclamped(auxIniPos.y, auxTargPos.y, curveProgress.y),
+			Mathf.LerpUnclamped(auxIniPos.z, auxTargPos.z, curveProgress.z));
 
 		// The curve step plus a share of the offset, spread over the duration, so the object
 		// drifts back onto the curve instead of snapping.

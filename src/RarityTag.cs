@@ -11,8 +11,8 @@ public class RarityTag : MonoBehaviour
     /// </summary>
     public void SetRarity(Avatar.AvatarRarity rarity)
     {
-        int start = (int)rarity;
+        int activeIndex = (int)rarity;
         for(int i = 0; i < raritiesRoots.Length; i++)
-            raritiesRoots[i].SetActive(i == start);
+            raritiesRoots[i].SetActive(i == activeIndex);
     }
 }

@@ -11,7 +11,7 @@ public class SpawnController : SpawnLogic
     int spawnerIndex = 0;
 
     Queue<Spawn> spawnQueue;
-    float t = 0;
+    float elapsedTime = 0;
 
     private class Spawn
     {
@@ -123,7 +123,7 @@ public class SpawnController : SpawnLogic
         if (spawning)
         {
             // Order matters: CheckWave sets enabled and wave state that GenerateSpawnQueue reads.
-            t = 0;
+            elapsedTime = 0;
             CheckWave();
             GenerateSpawnQueue();
         }
@@ -246,9 +246,9 @@ public class SpawnController : SpawnLogic
         if (!spawning)
             return;
 
-        t += Time.deltaTime;
+        elapsedTime += Time.deltaTime;
         // At most one spawn leaves per frame, so several due spawns trail over consecutive frames.
-        if (spawnQueue.Count > 0 && spawnQueue.Peek().time < t)
+        if (spawnQueue.Count > 0 && spawnQueue.Peek().time < elapsedTime)
         {
             // Spawners take turns in order, regardless of which interval produced the spawn.
             areaSpawners[spawnerIndex].Spawn(spawnQueue.Dequeue().prefab, Singleton<LevelController>.Instance.GetLevelZone() == LevelController.Zone.Wave);
@@ -265,12 +265,12 @@ public class SpawnController : SpawnLogic
 
     void LoadSpawnConfiguration()
     {
-        SpawnIntervalDefinition[] originalValues = GetComponentsInChildren<SpawnIntervalDefinition>();
-        spawnIntervals = new SpawnInterval[originalValues.Length];
+        SpawnIntervalDefinition[] definitions = GetComponentsInChildren<SpawnIntervalDefinition>();
+        spawnIntervals = new SpawnInterval[definitions.Length];
         for (int i = 0; i < spawnIntervals.Length; i++)
         {
-            spawnIntervals[i] = new SpawnInterval(originalValues[i]);
-            spawnIntervals[i].counterInitialValue = originalValues[i].counterInitialValue;
+            spawnIntervals[i] = new SpawnInterval(definitions[i]);
+            spawnIntervals[i].counterInitialValue = definitions[i].counterInitialValue;
         }
     }
 

@@ -9,10 +9,10 @@ public class ThunderEffectDealer : EffectDealer {
 	protected override bool DealEffect(GameObject go) {
 		bool res = false;
 		// Each enabled receiver is stunned for staticDuration.
-		foreach (IThunderReceiver _receiver in go.GetComponents<IThunderReceiver>()) {
-			if (!_receiver.IsEnabled())
+		foreach (IThunderReceiver receiver in go.GetComponents<IThunderReceiver>()) {
+			if (!receiver.IsEnabled())
 				continue;
-			_receiver.Static(staticDuration);
+			receiver.Static(staticDuration);
 			res = true;
 		}
 		return res;

@@ -44,49 +44,48 @@ public class Visibility : MonoBehaviour
         if(renderer == null)
             return false;
 
-        // min is the bounds center, not the bounds minimum, so size is half the sprite's extent on
-        // screen.
-        var min = renderer.bounds.center;
+        // Measured from the bounds center, so size is half the sprite's extent on screen.
+        var center = renderer.bounds.center;
         var max = renderer.bounds.max;
         
-        var screenMin = Camera.main.WorldToViewportPoint (min);
+        var screenCenter = Camera.main.WorldToViewportPoint (center);
         var screenMax = Camera.main.WorldToViewportPoint (max);
         // Viewport space runs from 0 to 1 across the screen; a center at 0.5 with max at 0.6 gives
         // a size of 0.1.
-        var size = screenMax - screenMin;
+        var size = screenMax - screenCenter;
         
         // Off screen to the left once the center plus half size is below 0 minus the margin;
         // larger margins let the sprite go further out before counting as overflow.
-        if (screenMin.x + size.x < 0.0f - leftMargin) 
+        if (screenCenter.x + size.x < 0.0f - leftMargin) 
         {
             // Diagonal cases are resolved inside the horizontal test, so corners report a combined
             // direction.
-            if (screenMin.y + size.y < 0.0f - bottomMargin) 
+            if (screenCenter.y + size.y < 0.0f - bottomMargin) 
             {
                 screenVisibility= ScreenVisibility.leftBottomOverflow;
-            } else if (screenMin.y - size.y > 1.0f + topMargin) 
+            } else if (screenCenter.y - size.y > 1.0f + topMargin) 
             {
                 screenVisibility= ScreenVisibility.leftTopOverflow;
             } else 
             {
                 screenVisibility= ScreenVisibility.leftMiddleOverflow;
             }
-        } else if (screenMin.x - size.x > 1.0f + rightMargin) 
+        } else if (screenCenter.x - size.x > 1.0f + rightMargin) 
         {
-            if (screenMin.y + size.y < 0.0f - bottomMargin) 
+            if (screenCenter.y + size.y < 0.0f - bottomMargin) 
             {
                 screenVisibility= ScreenVisibility.rightBottomOverflow;
-            } else if (screenMin.y - size.y > 1.0f + topMargin) 
+            } else if (screenCenter.y - size.y > 1.0f + topMargin) 
             {
                 screenVisibility= ScreenVisibility.rightTopOverflow;
             } else 
             {
                 screenVisibility= ScreenVisibility.rightMiddleOverflow;
             }
-        } else if (screenMin.y + size.y < 0.0f - bottomMargin) 
+        } else if (screenCenter.y + size.y < 0.0f - bottomMargin) 
         {
             screenVisibility= ScreenVisibility.centerBottomOverflow;
-        } else if (screenMin.y - size.y > 1.0f + topMargin) 
+        } else if (screenCenter.y - size.y > 1.0f + topMargin) 
         {
             screenVisibility= ScreenVisibility.centerTopOverflow;
         } else 

@@ -17,9 +17,9 @@ class ParameterContainerGoogleTagManager : IParameterContainer
 	private Dictionary<string, object> values = new Dictionary<string, object>();	
 
 	public ParameterContainerGoogleTagManager(IGoogleTagManager tagManager)  {
-		string tmp = tagManager.GetString("_data");
-		if (tmp != String.Empty) {
-            parseData(tmp);
+		string data = tagManager.GetString("_data");
+		if (data != String.Empty) {
+            parseData(data);
 		}
 	}
 

@@ -65,9 +65,9 @@ namespace TaldeDex.Internal
 
         static void Keep(Param param)
         {
-            GameDesignParamOverride nameOverride = param.target != null ? param.target.GetComponent<GameDesignParamOverride>() : null;
-            if (nameOverride != null && !string.IsNullOrEmpty(nameOverride.nameOverride))
-                param.nameOverride = nameOverride.nameOverride;
+            GameDesignParamOverride paramOverride = param.target != null ? param.target.GetComponent<GameDesignParamOverride>() : null;
+            if (paramOverride != null && !string.IsNullOrEmpty(paramOverride.nameOverride))
+                param.nameOverride = paramOverride.nameOverride;
             parameters.Add(param);
             Apply(param);
         }
