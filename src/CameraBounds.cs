@@ -13,8 +13,8 @@ public class CameraBounds : MonoBehaviour
     {
         public Vector3 topLeft;
         public Vector3 topRight;
-        public Vector3 buttonLeft;
-        public Vector3 buttonRight;
+        public Vector3 bottomLeft;
+        public Vector3 bottomRight;
         public Vector3 center;
         public Vector3 size;
         public Vector3 right, up, forward;
@@ -76,14 +76,14 @@ public class CameraBounds : MonoBehaviour
         // on the plane.
         result.topLeft = FindIntersection(new Vector3(0, 1, -cam.transform.position.z));
         result.topRight = FindIntersection(new Vector3(1, 1, -cam.transform.position.z));
-        result.buttonLeft = FindIntersection(new Vector3(0, 0, -cam.transform.position.z));
-        result.buttonRight = FindIntersection(new Vector3(1, 0, -cam.transform.position.z));
+        result.bottomLeft = FindIntersection(new Vector3(0, 0, -cam.transform.position.z));
+        result.bottomRight = FindIntersection(new Vector3(1, 0, -cam.transform.position.z));
 
-        // Midpoint of the diagonal, e.g. topRight (4,3,0) and buttonLeft (-4,-3,0) give (0,0,0).
-        result.center = (result.topRight + result.buttonLeft) / 2;
+        // Midpoint of the diagonal, e.g. topRight (4,3,0) and bottomLeft (-4,-3,0) give (0,0,0).
+        result.center = (result.topRight + result.bottomLeft) / 2;
         
         result.right = (result.topRight - result.topLeft).normalized;
-        result.up = (result.topLeft - result.buttonLeft).normalized;
+        result.up = (result.topLeft - result.bottomLeft).normalized;
 
         // Right and up lie in the plane, so their cross product runs along the plane normal.
         result.forward = Vector3.Cross(result.right, result.up);
@@ -105,8 +105,7 @@ public class CameraBounds : MonoBehaviour
             Log.d("no intersection");
         }
 
-        Vector3 result = ray.origin + ray.direction * distance;
-        return result;
+        return ray.origin + ray.direction * distance;
     }
 
     
@@ -117,9 +116,9 @@ public class CameraBounds : MonoBehaviour
 
         // Draws the bounds from the last calculation; they stay zero until GetBounds has run.
         Gizmos.DrawLine(lastBounds.topLeft, lastBounds.topRight);
-        Gizmos.DrawLine(lastBounds.topRight, lastBounds.buttonRight);
-        Gizmos.DrawLine(lastBounds.buttonRight, lastBounds.buttonLeft);
-        Gizmos.DrawLine(lastBounds.buttonLeft, lastBounds.topLeft);
+        Gizmos.DrawLine(lastBounds.topRight, lastBounds.bottomRight);
+        Gizmos.DrawLine(lastBounds.bottomRight, lastBounds.bottomLeft);
+        Gizmos.DrawLine(lastBounds.bottomLeft, lastBounds.topLeft);
 
         Gizmos.color = Color.red;
         Gizmos.DrawRay(lastBounds.center, lastBounds.right);

@@ -14,10 +14,10 @@ public class CameraController : Singleton<CameraController>
     private CameraPositioningMovement positionMovement;
     private CameraZoomMovement zoomMovement;
 
-    public Vector3 leftMid { get { var b = cameraBounds.GetBounds(); return (b.topLeft + b.buttonLeft) / 2; } }
+    public Vector3 leftMid { get { var b = cameraBounds.GetBounds(); return (b.topLeft + b.bottomLeft) / 2; } }
     public Vector3 center { get { return cameraBounds.GetBounds().center; } }
-    public Vector3 rightMid { get { var b = cameraBounds.GetBounds(); return (b.topRight + b.buttonRight) / 2; } }
-    public Vector3 midBot { get { var b = cameraBounds.GetBounds(); return (b.buttonLeft + b.buttonRight) / 2; } }
+    public Vector3 rightMid { get { var b = cameraBounds.GetBounds(); return (b.topRight + b.bottomRight) / 2; } }
+    public Vector3 midBot { get { var b = cameraBounds.GetBounds(); return (b.bottomLeft + b.bottomRight) / 2; } }
     public Vector3 midTop { get { var b = cameraBounds.GetBounds(); return (b.topLeft + b.topRight) / 2; } }
 
     protected override void Awake()

@@ -102,9 +102,9 @@ public class CameraTests : SceneTest
 
         var b = EngineHost.Get<CameraBounds.CameraBounds3D>(bounds, "lastBounds");
         var plane = new Plane(new Vector3(0, 0.5f, 1), new Vector3(0, 0, 2));
-        foreach (var corner in new[] { b.topLeft, b.topRight, b.buttonLeft, b.buttonRight })
+        foreach (var corner in new[] { b.topLeft, b.topRight, b.bottomLeft, b.bottomRight })
             Assert.InRange(plane.GetDistanceToPoint(corner), -1e-3f, 1e-3f);
-        Assert.True(b.topLeft.y > b.buttonLeft.y && b.topRight.x > b.topLeft.x);
+        Assert.True(b.topLeft.y > b.bottomLeft.y && b.topRight.x > b.topLeft.x);
     }
 
     [Fact]

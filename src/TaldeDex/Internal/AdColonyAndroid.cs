@@ -33,7 +33,7 @@ namespace TaldeDex.Internal
             return javaObj.Call<bool>("ShowV4VCAd", placement);
         }
 
-        public bool IsVideoAdRead(string placement)
+        public bool IsVideoAdReady(string placement)
         {
             return javaObj.Call<bool>("IsVideoAdRead", placement);
         }

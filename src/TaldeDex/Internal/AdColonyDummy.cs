@@ -29,9 +29,9 @@ namespace TaldeDex.Internal
             return true;
         }
 
-        public bool IsVideoAdRead(string placement)
+        public bool IsVideoAdReady(string placement)
         {
-            Log.d("TaldeDex.AdColonyDummy::IsVideoAdRead({0})", placement);
+            Log.d("TaldeDex.AdColonyDummy::IsVideoAdReady({0})", placement);
             return true;
         }
 

@@ -11,7 +11,7 @@ namespace TaldeDex.Internal {
         /// <summary>
         /// Never ready, so callers polling readiness will not show ads.
         /// </summary>
-        public bool IsVideoAdRead(string placement) { return false; }
+        public bool IsVideoAdReady(string placement) { return false; }
         public bool IsV4VCAdReady(string placement) { return false; }
 	}
 }

@@ -53,7 +53,7 @@ namespace TaldeDex.Internal
         //interface TaldeDex.Internal.IAdNetworkDriver
         public bool IsRegularAdReady(string placement)
         {
-            return adColony.IsVideoAdRead(placement);
+            return adColony.IsVideoAdReady(placement);
         }
 
         //interface TaldeDex.Internal.IAdNetworkDriver

@@ -5,7 +5,7 @@ namespace TaldeDex.Internal
         void Init();
         bool ShowVideoAd(string placement);
         bool ShowV4VCAd(string placement);
-        bool IsVideoAdRead(string placement);
+        bool IsVideoAdReady(string placement);
         bool IsV4VCAdReady(string placement);
     }
 }
