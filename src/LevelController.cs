@@ -88,7 +88,7 @@ public class LevelController : Singleton<LevelController>
     }
 
     /// <summary>
-    /// The editor's drawing of a level is not rebuilt, so this draws nothing.
+    /// Draws nothing.
     /// </summary>
     public static void OnDrawLevelGizmo(Level level, Vector3 position)
     {

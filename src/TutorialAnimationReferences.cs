@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The class name differs from its file name; a MonoBehaviour needs matching names to be added in
-/// the editor.
-/// </summary>
 public class TutorialAnimationReferences : MonoBehaviour
 {
 	// ___________________

@@ -25,7 +25,6 @@ public class PauseTests : SceneTest
         return pause;
     }
 
-    // ScreenAutoKill (issue 5) is not built yet, so its stop and resume is not tested here.
     [Fact]
     public void PauseThenCountdownUnpausesAndClosesThePauseScreen()
     {
