@@ -12,18 +12,17 @@ namespace UnityEngine
         Transform transform_;
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (var t in components) AddComponent(t);
-        }
-
-        internal GameObject(string name, bool withTransform)
+        public GameObject(string name)
         {
             this.name = name;
             transform_ = new Transform();
             Attach(transform_);
             PlayerLoop.Register(this);
+        }
+
+        public GameObject(string name, params Type[] components) : this(name)
+        {
+            foreach (var t in components) AddComponent(t);
         }
 
         public Transform transform { get { return transform_; } }

@@ -94,7 +94,7 @@ namespace UnityEngine
 
             public GameObject CopyHierarchy(GameObject source)
             {
-                var go = new GameObject(source.name, false);
+                var go = new GameObject(source.name);
                 go.SetActiveSilently(source.activeSelf);
                 go.tag = source.tag;
                 go.layer = source.layer;
